@@ -11,7 +11,6 @@ namespace AppUI
 
 	using AppUI.Data;
 	using AppUI.Utility;
-	using DataGridViewNumericUpDownElements;
 
 	#endregion
 

@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
-using WinFlows;
 using System.Windows.Forms;
 using System.Data;
 using System.Diagnostics;
-using WinFlows.Utility;
 
 namespace AppUI.Data
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Collections;
-using AppUI.Calcs;
-using Multiflow;
 using AppUI.Utility;
 namespace AppUI.Data
 {
