@@ -836,7 +836,7 @@ namespace AppUI.Data
 			double[] averageTotalSpecies = new double[19];
 			double[] calcPermeateIons = new double[19];
 			
-			short numBanks = tempROData.numBanks;
+			int numBanks = tempROData.numBanks;
 
 			float permeateFlow = 0f;
 			float permeateIS = 0f;

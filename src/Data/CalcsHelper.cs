@@ -215,7 +215,7 @@ namespace AppUI.Data
         /// <summary>
         /// Sets a pair of exchanger errors and adjusts their text to the selected device.
         /// </summary>
-        private static void SetExchangerError(int firstError, int secondError)
+        private static void SetExchangerError(short firstError, short secondError)
         {
             ErrorHelper.SetError(firstError);
             ErrorHelper.SetError(secondError);

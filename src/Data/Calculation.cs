@@ -171,8 +171,8 @@ namespace AppUI.Data
                     // Converts the volumetric feed flow to water-only mass flow: divide by
                     // solution density, then by the water fraction. For example, 3.5 wt% solute
                     // gives a factor of 1/(1-0.035).
-                    soluteWt = (float)AppUI.ChemistryHelper.Chemistry.WeightPercentSolute(AppUI.ChemistryHelper.Chemistry.CalculateGramSolutePerKgWater(RODataHelper.GetROStageFeedIons(RODataHelper.roData[0], 0)));
-                    density = (float)AppUI.ChemistryHelper.Chemistry.DensityFromMolal(soluteWt, Globals.Temperature);
+                    soluteWt = (float)Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(RODataHelper.GetROStageFeedIons(RODataHelper.roData[0], 0)));
+                    density = (float)Chemistry.DensityFromMolal(soluteWt, Globals.Temperature);
 
                     feedFlow = RODataHelper.GetROStageFeedFlow( RODataHelper.roData[0], 0);
                     feedFlow = feedFlow / density / (1 - (soluteWt / 100));
@@ -280,7 +280,7 @@ namespace AppUI.Data
                                 
                 visconst= AppUI.Utility.Utilities.GetValue(filters.Rows.Find(ID)["viscosityConst"]);
 
-                viscosity = CalcsHelper.Viscosity((float)AppUI.ChemistryHelper.Chemistry.WeightPercentSolute(AppUI.ChemistryHelper.Chemistry.CalculateGramSolutePerKgWater(dtComposition)), Globals.Temperature);
+                viscosity = CalcsHelper.Viscosity((float)Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(dtComposition)), Globals.Temperature);
 
             // Calculate dp
             if (tie > 0) {
@@ -791,8 +791,8 @@ namespace AppUI.Data
                 wtd = 0;
 
                 ions = StreamsHelper.GetStreamComposition(Convert.ToInt32(streamNum));
-                wtd = (float)AppUI.ChemistryHelper.Chemistry.WeightPercentSolute(AppUI.ChemistryHelper.Chemistry.CalculateGramSolutePerKgWater(ions));
-                specDens = (float)AppUI.ChemistryHelper.Chemistry.DensityFromMolal((float)wtd, Globals.Temperature);
+                wtd = (float)Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(ions));
+                specDens = (float)Chemistry.DensityFromMolal((float)wtd, Globals.Temperature);
                 double[] species = StreamsHelper.GetTotalSpecies(ions);
                 // The weight is the water mass flow: volume × density × water fraction. For
                 // example, 100 at density 1.02 and 3 % solute gives 98.94.
@@ -837,8 +837,8 @@ namespace AppUI.Data
                 WinflowsData.streams[55].Ions[i] = newIons[i];
             }
             
-            wtd = (float)AppUI.ChemistryHelper.Chemistry.WeightPercentSolute(AppUI.ChemistryHelper.Chemistry.CalculateGramSolutePerKgWater(ions));
-            specDens = (float)AppUI.ChemistryHelper.Chemistry.DensityFromMolal((float)wtd, Globals.Temperature);
+            wtd = (float)Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(ions));
+            specDens = (float)Chemistry.DensityFromMolal((float)wtd, Globals.Temperature);
             // The water mass flow is converted back to volume with a density computed from the
             // ions of the last stream in the loop, not the blend.
             WinflowsData.streams[55].Flow = AppUI.Utility.Utilities.GetValue(flow / specDens / (1 - 0.01 * wtd));

@@ -14,6 +14,7 @@ namespace AppUI.Data
         public const short ERROR_MASTER = 0;
         public const short ERROR_FATAL = 1;
         public const short ERROR_MAX_WEGSTEIN_ITERS = 2;
+        public static class ErrorTypes { public const short MaxIterationsExceeded = ERROR_MAX_WEGSTEIN_ITERS; }
         public const short ERROR_HI_LSI = 3;
         public const short ERROR_HI_SDSI = 4;
         public const short ERROR_HI_CASO4 = 5;

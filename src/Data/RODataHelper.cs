@@ -16,6 +16,9 @@ namespace AppUI.Data
         /// </summary>
         public static ROData[] roData;
 
+        public const short BANK_1 = ArrayCalculation.BANK_1;
+        public const short ELEMENT_1 = ArrayCalculation.MOD_1;
+
         /// <summary>
         /// Initialize the RO data structure to a known state.
         /// </summary>

@@ -98,7 +98,7 @@ namespace AppUI.Data
         /// <param name="source">Source Stream No</param>
         /// <param name="destination">Destination Stream No</param>
         /// <param name="copyStreamName">True if need to copy stream name</param>
-        public static void CopyStream(int source, int destination, bool copyStreamName)
+        public static void CopyStream(int source, int destination, bool copyStreamName = false)
         {   
             // Out-of-range numbers make this a silent no-op. Callers such as SplitStream still
             // write flows to the destination afterwards, so they must pass valid numbers

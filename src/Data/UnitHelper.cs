@@ -79,6 +79,15 @@ using System.Configuration;
     public const short INT_FLUX_UNIT = UNIT_MPS;
     public const short INT_POWER_UNIT = UNIT_KW;
 
+    public enum Unit { Temperature = UNIT_TEMP, Pressure = UNIT_PRES, Flow = UNIT_FLOW, Flux = UNIT_FLUX, Power = UNIT_POWER }
+
+    public static class UnitFluxType
+    {
+      public const short unitGFD = UNIT_GFD;
+      public const short unitLMH = UNIT_LMH;
+      public const short unitGMH = UNIT_LMD;
+    }
+
     #endregion Defines
 
     public static IFormatProvider NumberFormat = CultureInfo.CurrentCulture.NumberFormat;
