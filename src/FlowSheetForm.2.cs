@@ -197,13 +197,13 @@ namespace AppUI
 
             // Streams are rebuilt from scratch on every load, so nothing from a previously open
             // design survives; FormClosing sets this back to null.
-            WinflowsData.streams = new StreamType[63];
+            WinflowsData.streams = new AppUI.Data.StreamType[63];
             for (int i = 0; i < 63; i++)
             {
                 // Each of the 63 streams holds 34 ion slots; the feed copy below fills ions 1..34
                 // of stream 1 into index 0, so this count must match the ion IDs stored in
                 // StreamsComposition.
-                WinflowsData.streams[i] = new StreamType(34);
+                WinflowsData.streams[i] = new AppUI.Data.StreamType(34);
             }
 
             DataRow feedRow = WinflowsData.WinflowsDataBase.Streams.FindByStreamID(1);
