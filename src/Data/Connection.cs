@@ -1,7 +1,7 @@
+using System;
 using System.Configuration;
 using System.Data.OleDb;
 using System.IO;
-using System.Windows.Forms;
 
 namespace AppUI.Data
 {
@@ -14,7 +14,7 @@ namespace AppUI.Data
         public static OleDbConnection GetConnection()
         {
             string database = ConfigurationManager.AppSettings["Database"] ?? "Winflows.mdb";
-            return new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(Application.StartupPath, database));
+            return new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, database));
         }
     }
 }
