@@ -8,17 +8,11 @@ using Microsoft.Win32;
 
 using AppUI.Data;
 using AppUI.Utility;
-using WinFlows_Base;
 
 namespace AppUI
 {
     public partial class FlowSheetForm : System.Windows.Forms.Form
     {
-        delegate Boolean DataChanged();
-
-        //Recalculation need or not.
-        delegate Boolean RecalcNeeded();
-
         [STAThread]
         private static void Main()
         {
@@ -258,13 +252,13 @@ namespace AppUI
                 {
                     unitOpReportsToolStripMenuItem.Enabled = true;
                 }
-                (((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items[11]) as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"]).Enabled = false;
+                (((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items["optionsToolStripMenuItem"]) as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"]).Enabled = false;
             }
             else
             {
                 viewToolStripMenuItem.Enabled = true;
                 unitOpReportsToolStripMenuItem.Enabled = true;
-                (((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items[11]) as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"]).Enabled = true;
+                (((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items["optionsToolStripMenuItem"]) as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"]).Enabled = true;
             }
             return Globals.isRecalcNeeded;
         }

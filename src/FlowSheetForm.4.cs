@@ -9,7 +9,6 @@ using System.Diagnostics;
 using System.Resources;
 using AppUI.Utility;
 using AppUI.Data;
-using ZedGraph;
 
 namespace AppUI
 {

@@ -75,7 +75,7 @@ namespace AppUI
             Simulator simulatorForm = new Simulator();
             simulatorForm.ShowDialog();
             Globals.isRecalcNeeded = false;
-            ((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items[11] as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"] as ToolStripMenuItem).Enabled = true;
+            ((((this.MdiParent as MDIParentForm).Controls["menuStrip1"] as MenuStrip).Items["optionsToolStripMenuItem"] as ToolStripMenuItem).DropDownItems["capexOpexToolStripMenuItem"] as ToolStripMenuItem).Enabled = true;
             isCalcsRunning = false;
             //Display Message
             if (FlowsheetData.isERI && Globals.IsInletPressNotMatch)

@@ -4,12 +4,9 @@ using System.IO;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using FlatTab;
 using System.Resources;
 using AppUI.Data;
-using AppUI.Desal;
 using AppUI.Utility;
-using Excel9;
 using System.Drawing.Drawing2D;
 
 namespace AppUI

@@ -2,30 +2,8 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using AppUI.Algorithms;
-using AppUI.Algorithms.PhreeqC;
-using AppUI.AnalysesForm;
-using AppUI.AqueousAnalysisForm.MultiAnalysis;
-using AppUI.CompactionForm;
-using AppUI.Controls;
-using AppUI.Controls.Chemistry;
 using AppUI.Data;
-using AppUI.DesignOptions;
-using AppUI.FlowsheetForm;
-using AppUI.FlowsheetForm.FlowObjects;
-using AppUI.SystemSizeForm;
 using AppUI.Utility;
-using AppUI.Utility.AddColumns;
-using GuiLibrary;
-using WinflowsDatabase;
-using WinFlows.Report;
-using AppUI.ArgonneDriverForm;
-using AppUI.Unit;
-using FlatTabControl;
-using AppUI.SoapUtility;
-using AppUI.RefBleed;
-using AppUI.AqueousAnalysisForm.WPF;
-using AppUI.CASSandDOSEForm;
 
 
 namespace AppUI

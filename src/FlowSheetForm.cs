@@ -1,12 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using UnitOpsEngine;
-using SystemsEngine;
-using OutputElements;
-using InputElements;
-using SystemsDllGlobal;
-using FPO.EDI.FilmTec_Interface;
 using System.Xml.Serialization;
 
 namespace AppUI
@@ -18,17 +12,11 @@ namespace AppUI
         /// Raised when the flowsheet's user data has been edited, so listeners can mark the project
         /// as unsaved.
         /// </summary>
-        public delegate void DataChanged(object sender, System.EventArgs e);
-
         public event DataChanged DataChange;
 
         /// <summary>
         /// Raised when an edit means the computed results no longer match the inputs and a new
         /// calculation is needed.
-        /// </summary>
-        public delegate void RecalcNeeded(object sender, System.EventArgs e);
-
-        /// <summary>
         /// The lower-case name is part of the public surface; subscribers bind to it as written.
         /// </summary>
         public event RecalcNeeded recalcNeed;

@@ -1728,9 +1728,11 @@ namespace AppUI.Utility
 
                 if (dateDifference.TotalDays > 30)
                 {
+                    // The update location setting is a folder address, relative to the executable's folder unless it is a full address.
+                    Uri updateLocation = new Uri(new Uri(System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar), config.AppSettings.Settings["UpdateLocation"].Value);
                     WebClient Client = new WebClient();
                     Client.DownloadFileCompleted += new AsyncCompletedEventHandler(appClient_DownloadFileCompleted);
-                    Client.DownloadFileAsync(new Uri("http://updates.example/images/winflows/AppVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "AppVersion.txt"));
+                    Client.DownloadFileAsync(new Uri(updateLocation, "AppVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "AppVersion.txt"));
                 }
             }
             catch
