@@ -366,8 +366,10 @@ namespace AppUI
 
             Globals.streams.Clear();
 
-            // detach Unit Operation Reports child form to avoid app crash
-            ToolStripManager.RevertMerge(childToolstrip);
+            // detach Unit Operation Reports child form to avoid app crash; Mono closes an MDI
+            // child twice on exit and throws when a strip with nothing merged is reverted
+            if (childToolstrip.Items.Count > 0)
+                ToolStripManager.RevertMerge(childToolstrip);
 
             WinflowsData.streams = null;
 
