@@ -22,6 +22,24 @@ public class CalculationTests
 	}
 
 	[Fact]
+	public void TwoStageConcentratesTheFirstStagesReject()
+	{
+		Designs.New();
+		FlowsheetData.isSingleStage = false;
+		FlowsheetData.isTwoStage = FlowsheetData.isInterPump = true;
+		Designs.Feed(Designs.BrackishWater);
+		Designs.Flows(40f, 50f, 50f);
+		Designs.Array(1, "AG-400", 4, 6);
+		Designs.Array(2, "AG-400", 2, 6);
+		Designs.Calculate(Calculation.CalculateTwoStage);
+
+		float feed = StreamsHelper.GetStreamFlow(0), product = StreamsHelper.GetStreamFlow(33), concentrate = StreamsHelper.GetStreamFlow(34);
+		Assert.InRange(product + concentrate, feed * 0.9999f, feed * 1.0001f);
+		Assert.InRange(product / feed, 0.74f, 0.76f);
+		Assert.True(Designs.Tds(34) > Designs.Tds(15) && Designs.Tds(15) > Designs.Tds(0));
+	}
+
+	[Fact]
 	public void AnEmptyWaterAnalysisIsRefused()
 	{
 		Designs.New();
