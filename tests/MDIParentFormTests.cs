@@ -1,0 +1,138 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AppUI;
+using AppUI.Data;
+using AppUI.Utility;
+using Xunit;
+
+public class MDIParentFormTests
+{
+	internal static T Field<T>(object o, string name) =>
+		(T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+	/// <summary>The main window as Splash.Main runs it: with no argument, or with the project file to open.</summary>
+	internal static MDIParentForm Start(string file = null)
+	{
+		Designs.New();
+		MDIParentForm main = file == null ? new MDIParentForm() : new MDIParentForm(file);
+		main.Show();
+		Application.DoEvents();
+		return main;
+	}
+
+	internal static FlowSheetForm Flowsheet(MDIParentForm main) => (FlowSheetForm)main.ActiveMdiChild;
+
+	/// <summary>Closes the main window, leaving the open design unsaved.</summary>
+	internal static void Close(MDIParentForm main)
+	{
+		foreach (Form child in main.MdiChildren)
+			child.GetType().GetField("m_isFlowSheetStateChanged", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(child, false);
+		WinflowsData.WinflowsDataBase.AcceptChanges();
+		main.Close();
+		main.Dispose();
+	}
+
+	[Fact]
+	public void StartShowsANewFlowsheetInTheMainWindow()
+	{
+		MDIParentForm main = Start();
+		Assert.Equal("Untitled", Flowsheet(main).Text);
+		Assert.True(FlowsheetData.isSingleStage);
+		MenuStrip menu = Field<MenuStrip>(main, "menuStrip1");
+		Assert.NotNull(menu.Items["flowsheetToolStripMenuItem1"]);
+		Assert.False(Field<ToolStripMenuItem>(main, "capexOpexToolStripMenuItem").Enabled);
+		Close(main);
+	}
+
+	[Fact]
+	public void ASavedDesignReopensFromTheRecentFiles()
+	{
+		string file = Path.Combine(Path.GetTempPath(), "WinflowsTest.win");
+		File.Delete(file);
+		MDIParentForm main = Start(file);
+		FlowSheetForm flowsheet = Flowsheet(main);
+		Field<ToolStripButton>(flowsheet, "twoPassTSButton").PerformClick();
+		Designs.Flows(50f, 75f, 80f);
+		flowsheet.Refresh();
+		Field<Panel>(flowsheet, "MainPanel").Refresh();
+		Application.DoEvents();
+		string product = Field<TextBox>(flowsheet, "txtProduct").Text;
+		Field<ToolStripMenuItem>(flowsheet, "saveToolStripMenuItem").PerformClick();
+		Close(main);
+
+		MRUManager mru = new MRUManager();
+		mru.Initialize(null, new ToolStripMenuItem(), @"Software\PELMEVEL\Winflows");
+		mru.Add(file);
+		main = Start();
+		Field<ToolStripMenuItem>(main, "Recenttoolstripmenuitem").DropDownItems[0].PerformClick();
+		flowsheet = Flowsheet(main);
+		flowsheet.Refresh();
+		Assert.Equal("WinflowsTest.win", flowsheet.Text);
+		Assert.True(Field<ToolStripButton>(flowsheet, "twoPassTSButton").Checked);
+		Assert.Equal(product, Field<TextBox>(flowsheet, "txtProduct").Text);
+		Assert.NotEqual("0.0000", product);
+		Close(main);
+		mru.Remove(file);
+	}
+
+	[Fact]
+	public void ACorruptFileOpensAsAnEmptyDesign()
+	{
+		string file = Path.Combine(Path.GetTempPath(), "WinflowsCorrupt.win");
+		File.WriteAllText(file, "not a design");
+		MDIParentForm main = Start(file);
+		Assert.Equal("WinflowsCorrupt.win", Flowsheet(main).Text);
+		Assert.True(FlowsheetData.isSingleStage);
+		Assert.Equal(0, WinflowsData.ROData.Rows.Count);
+		Close(main);
+	}
+
+	[Fact]
+	public void HelpOpensItsFilesAndAboutShowsTheVersions()
+	{
+		string bin = Path.Combine(Path.GetTempPath(), "WinflowsTestBin"), opened = Path.Combine(bin, "opened");
+		Directory.CreateDirectory(bin);
+		File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+		File.Delete(opened);
+		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+		Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+		MDIParentForm main = Start();
+		Field<ToolStripMenuItem>(main, "helpToolStripMenuItem1").PerformClick();
+		Field<ToolStripMenuItem>(main, "rODesignGuidelinesToolStripMenuItem").PerformClick();
+		for (int i = 0; i < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); i++)
+			Thread.Sleep(100);
+		string help = Path.Combine(Directory.GetParent(Application.StartupPath).FullName, "Help");
+		Assert.Equal(new[] { Path.Combine(help, "RO design help.htm"), Path.Combine(help, "Winflows Help.pdf") }, File.ReadAllLines(opened).OrderBy(f => f));
+		string built = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "Help");
+		Assert.True(File.Exists(Path.Combine(built, "Winflows Help.pdf")) && File.Exists(Path.Combine(built, "RO design help.htm")));
+
+		string about = null;
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+		timer.Tick += (s, e) =>
+		{
+			Form box = Application.OpenForms.OfType<AboutUs>().FirstOrDefault();
+			if (box == null) return;
+			timer.Stop();
+			about = Field<Label>(box, "lblVersion").Text + "|" + Field<Label>(box, "lblDBVersion").Text;
+			box.Close();
+		};
+		timer.Start();
+		Field<ToolStripMenuItem>(main, "aboutToolStripMenuItem").PerformClick();
+		string version = typeof(MDIParentForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+		Assert.Equal("Version: " + version + "|Database Version: 1.00", about);
+		Close(main);
+	}
+
+	[Fact]
+	public void EveryResourceTheCodeAsksForIsThere()
+	{
+		foreach (PropertyInfo p in typeof(AppUI.Properties.Resources).GetProperties(BindingFlags.Static | BindingFlags.NonPublic)
+			.Where(p => p.PropertyType == typeof(Bitmap) || p.PropertyType == typeof(Icon)))
+			Assert.NotNull(p.GetValue(null));
+	}
+}
