@@ -3,10 +3,9 @@ using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
 using AppUI.Data;
-using AppUI.Data.WinflowsData;
+using static AppUI.Data.WinflowsData;
 using AppUI.Utility;
 using Excel9;
-using ZedGraph;
 
 namespace AppUI
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Threading;
 using System.Windows.Forms;
 
 using AppUI.Data;
@@ -23,9 +22,6 @@ namespace AppUI
         /// be printed.</param>
 		private void PrintFlowRateSpecifications(Excel.Worksheet workSheet)
 		{
-			// The apartment state is set to STA before any worksheet call, because Excel Interop
-			// is a COM server that expects single-threaded apartment callers.
-			Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
 			int row = 0;
 			Excel.Range r;
 			// The named cell "FlowSpec" is the heading of the flow block. The values start on the

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Excel = Excel9;
 using AppUI.Data;
-using AppUI.Forms.InjectionWells;
 
 namespace AppUI
 {

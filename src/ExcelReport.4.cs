@@ -569,7 +569,7 @@ namespace AppUI
 			if(app != null)
 			{
 				app.Quit();
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(app); 
+				if (System.Runtime.InteropServices.Marshal.IsComObject(app)) System.Runtime.InteropServices.Marshal.ReleaseComObject(app); 
 				app = null;
 			}
 	

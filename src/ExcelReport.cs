@@ -341,7 +341,7 @@ namespace AppUI
                 // left alive keeps the Excel process running.
                 if (wrkbook != null)
                 {                   
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(wrkbook);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(wrkbook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(wrkbook);
                     wrkbook = null;
                 }
                 
@@ -387,6 +387,12 @@ namespace AppUI
                 {
                     Process process = new Process();
                     process.StartInfo.FileName = saveFileName;
+                    // Mono cannot shell-open a document: on Linux it is handed to xdg-open
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    {
+                        process.StartInfo.Arguments = "\"" + saveFileName + "\"";
+                        process.StartInfo.FileName = "xdg-open";
+                    }
                     process.StartInfo.UseShellExecute = true;
                     process.Start();
 
@@ -419,7 +425,7 @@ namespace AppUI
 
             // Releases the worksheet reference; a leftover reference keeps Excel alive after the
             // report ends.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -435,7 +441,7 @@ namespace AppUI
             PrintHeader(workSheet);
             PrintFlowData(workSheet);
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -451,7 +457,7 @@ namespace AppUI
             PrintHeader(workSheet);
             PrintStreams(workSheet);
 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
 
         }
@@ -467,7 +473,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             EDIData(workSheet);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
 
         }
@@ -483,7 +489,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             WorkExchanger(workSheet);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
 
         }
@@ -499,7 +505,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             PressExchanger(workSheet);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -514,7 +520,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             PeltonWheel(workSheet);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -529,7 +535,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             ElementDetailData(workSheet);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -544,7 +550,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             ProcessDataSheet(workSheet, img);
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -558,7 +564,7 @@ namespace AppUI
             workSheet.Activate();
             PrintHeader(workSheet);
             CapexOpexSheet(workSheet); 
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
+            if (System.Runtime.InteropServices.Marshal.IsComObject(workSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workSheet);
             workSheet = null;
         }
 
@@ -603,8 +609,6 @@ namespace AppUI
 
         private void PrintFlowsheetConfiguration(Excel9.Worksheet workSheet)
         {
-            // Sets the thread's apartment to STA before any COM call in this method.
-            Thread.CurrentThread.ApartmentState = ApartmentState.STA;
 
             string FlowsheetType = "";
             string FeedPreDose = "";
@@ -815,7 +819,6 @@ namespace AppUI
 
         private void PrintFeedInformation(Excel9.Worksheet workSheet)
         {
-            Thread.CurrentThread.ApartmentState = ApartmentState.STA;
 
             // The block position comes from the FeedInfo named range in the template, not from a
             // fixed row. Rows inserted or deleted above it move the name with them.
