@@ -60,7 +60,7 @@ namespace AppUI
 					rangeflowData = ws.get_Range("SplitPermeateFlow1","SplitPermeateFlow1").EntireRow;
 					rangeflowData.Delete(Excel9.XlDeleteShiftDirection.xlShiftUp);
 				}
-				if (AppUI.Utility.Utilities.GetValue(AppUI.Data.WinflowsData.ROData.Rows.Find(2)["SplitFlow"]) > 0)
+				if (AppUI.Utility.Utilities.GetValue(AppUI.Data.WinflowsData.ROData.Rows.Find(2)?["SplitFlow"]) > 0)
 				{
 					mix ++;
 					flow3digit = 0;

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using NPOI.HSSF.UserModel;
 using NPOI.SS;
@@ -65,8 +66,8 @@ namespace Excel9
 		public void Save()
 		{
 			int active = Book.ActiveSheetIndex;
-			for (int i = Book.NumberOfSheets - 1; i >= 0 && (Book.IsSheetHidden(active) || Book.IsSheetVeryHidden(active)); i--)
-				active = i;
+			if (Book.IsSheetHidden(active) || Book.IsSheetVeryHidden(active))
+				active = Enumerable.Range(0, Book.NumberOfSheets).First(i => !Book.IsSheetHidden(i) && !Book.IsSheetVeryHidden(i));
 			Book.SetActiveSheet(active);
 			Book.SetSelectedTab(active);
 			Book.FirstVisibleTab = active;
@@ -115,6 +116,20 @@ namespace Excel9
 		public Range Cells => new Range(this, 0, 0, MaxRow, MaxColumn);
 
 		internal int Index => Book.Book.GetSheetIndex(Sheet);
+
+		// The defined names that refer to cells of this sheet.
+		internal IEnumerable<(IName Name, AreaReference Area)> Names()
+		{
+			foreach (IName defined in Book.Book.GetAllNames())
+				if (!defined.RefersToFormula.Contains("#REF") && defined.SheetName == Sheet.SheetName)
+					yield return (defined, new AreaReference(defined.RefersToFormula, SpreadsheetVersion.EXCEL97));
+		}
+
+		// The last row that holds cells or a defined name: the rows below it are empty.
+		internal int LastUsedRow()
+		{
+			return Names().Select(defined => defined.Area.LastCell.Row).Concat(new[] { Sheet.LastRowNum }).Max();
+		}
 
 		internal ICell Cell(int row, int column)
 		{
@@ -167,18 +182,11 @@ namespace Excel9
 			((HSSFPatriarch)Sheet.CreateDrawingPatriarch()).CreatePicture(anchor, picture).Resize();
 		}
 
-		// A name of this sheet first, then a workbook name that refers to this sheet.
 		private Range Named(string name)
 		{
-			foreach (bool local in new[] { true, false })
-				foreach (IName defined in Book.Book.GetAllNames())
-				{
-					if (!defined.NameName.Equals(name, StringComparison.OrdinalIgnoreCase) || defined.RefersToFormula.Contains("#REF")
-						|| (local ? defined.SheetIndex != Index : defined.SheetIndex != -1 || defined.SheetName != Sheet.SheetName))
-						continue;
-					AreaReference area = new AreaReference(defined.RefersToFormula, SpreadsheetVersion.EXCEL97);
+			foreach ((IName defined, AreaReference area) in Names())
+				if (defined.NameName.Equals(name, StringComparison.OrdinalIgnoreCase))
 					return new Range(this, area.FirstCell.Row, area.FirstCell.Col, area.LastCell.Row, area.LastCell.Col);
-				}
 			throw new ArgumentException("The sheet " + Sheet.SheetName + " has no range named " + name);
 		}
 	}
@@ -292,8 +300,9 @@ namespace Excel9
 		/// <summary>Opens blank rows above this range's rows; the rows below move down.</summary>
 		public object Insert(object Shift = null)
 		{
-			int count = LastRow - FirstRow + 1;
-			ws.Sheet.ShiftRows(FirstRow, _Worksheet.MaxRow - count, count);
+			int count = LastRow - FirstRow + 1, last = ws.LastUsedRow();
+			if (FirstRow <= last)
+				ws.Sheet.ShiftRows(FirstRow, last, count);
 			return true;
 		}
 
@@ -305,12 +314,9 @@ namespace Excel9
 				ShiftLeft();
 				return true;
 			}
+			// The rows moved up cover all the deleted ones, so the names there become #REF!.
 			int count = LastRow - FirstRow + 1;
-			for (int r = FirstRow; r <= LastRow; r++)
-				if (ws.Sheet.GetRow(r) != null)
-					ws.Sheet.RemoveRow(ws.Sheet.GetRow(r));
-			if (LastRow < _Worksheet.MaxRow)
-				ws.Sheet.ShiftRows(LastRow + 1, _Worksheet.MaxRow, -count);
+			ws.Sheet.ShiftRows(LastRow + 1, Math.Max(ws.LastUsedRow(), LastRow + count), -count);
 			return true;
 		}
 
@@ -377,21 +383,20 @@ namespace Excel9
 					continue;
 				for (int c = FirstColumn; c < row.LastCellNum; c++)
 				{
+					ICell from = row.GetCell(c + width);
 					if (row.GetCell(c) != null)
 						row.RemoveCell(row.GetCell(c));
-					if (row.GetCell(c + width) != null)
-						row.MoveCell(row.GetCell(c + width), c);
+					if (from != null)
+					{
+						CopyCell(from, row.CreateCell(c));
+						row.RemoveCell(from);
+					}
 				}
 			}
-			foreach (IName defined in ws.Book.Book.GetAllNames())
-			{
-				if (defined.RefersToFormula.Contains("#REF") || defined.SheetName != ws.Sheet.SheetName)
-					continue;
-				AreaReference area = new AreaReference(defined.RefersToFormula, SpreadsheetVersion.EXCEL97);
+			foreach ((IName defined, AreaReference area) in ws.Names().ToList())
 				if (area.FirstCell.Row >= FirstRow && area.LastCell.Row <= LastRow && area.FirstCell.Col > LastColumn)
 					defined.RefersToFormula = new CellRangeAddress(area.FirstCell.Row, area.LastCell.Row, area.FirstCell.Col - width,
 						area.LastCell.Col - width).FormatAsString(ws.Sheet.SheetName, true);
-			}
 		}
 
 		private static void CopyCell(ICell from, ICell to)
