@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Winflows.Data;
 using AppUI.Data;
 using AppUI.Utility;
 using System.Drawing;
-using AppUI.Base;
-using WinflowsInterface.Properties;
-using AppUI.Resource;
 
 
 namespace AppUI
