@@ -217,6 +217,8 @@ namespace AppUI
                         // It is the one editable cell in those rows, and every other cell is made
                         // read-only.
                         row.Cells[2] = new DataGridViewComboBoxCell();
+                        // Mono inserts the new cell before the old one instead of replacing it.
+                        if (row.Cells.Count > dataGridView1.ColumnCount) row.Cells.RemoveAt(3);
                         foreach (DataGridViewCell cell in row.Cells)
                         {
                             if (cell.ColumnIndex == 2)

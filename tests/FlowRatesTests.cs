@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AppUI;
+using AppUI.Data;
+using Xunit;
+
+public class FlowRatesTests
+{
+	[Fact]
+	public void TheWizardStepWritesTheFlowSpecification()
+	{
+		ROElementDataTests.NewProject();
+		FlowRates form = new FlowRates(0, true, true);
+		form.Show();
+		ROElementDataTests.Find<TextBox>(form, "textProduct").Text = "0";
+		List<string> shown = ROElementDataTests.CloseMessageBoxes();
+		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Assert.Equal(new[] { "Winflows" }, shown);
+		ROElementDataTests.Find<TextBox>(form, "textProduct").Text = "200";
+		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(DialogResult.OK, form.DialogResult);
+		Assert.True(FlowsheetData.isFlowRatesOK);
+		Assert.Equal(UnitHelper.ToIntFlow(200, UnitHelper.UNIT_GPM), (float)WinflowsData.FlowSpecification.Rows[0]["Product"], 5);
+	}
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using AppUI;
+using AppUI.Data;
+using Xunit;
+
+public class FlowSheetConfigurationTests
+{
+	static FlowSheetConfiguration Open()
+	{
+		FlowSheetConfiguration form = new FlowSheetConfiguration(0, true, true);
+		form.Show();
+		return form;
+	}
+
+	[Fact]
+	public void ChosenLayoutSurvivesTheFlowsheetLoad()
+	{
+		ROElementDataTests.NewProject();
+		FlowSheetConfiguration form = Open();
+		ROElementDataTests.Find<RadioButton>(form, "radTwoPass").Checked = true;
+		ROElementDataTests.Find<CheckBox>(form, "chkFeedStripper").Checked = true;
+		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(1, WinflowsData.FlowSheet.Rows[0]["ID"]);
+		Assert.NotNull(WinflowsData.Stripping.Rows.Find(1));
+		// What the flowsheet does when it loads.
+		FlowsheetData.ResetFlowSheet();
+		FlowsheetData.SetFlowSheet();
+		Assert.True(FlowsheetData.isTwoPass && FlowsheetData.isFeedStripper && FlowsheetData.isInterPump);
+		Assert.False(FlowsheetData.isSingleStage || FlowsheetData.isCF);
+	}
+
+	[Fact]
+	public void SinglePassHasNoInterPassUnits()
+	{
+		ROElementDataTests.NewProject();
+		FlowSheetConfiguration form = Open();
+		ROElementDataTests.Find<RadioButton>(form, "radThreePass").Checked = true;
+		ROElementDataTests.Find<CheckBox>(form, "chkInterStripper").Checked = true;
+		ROElementDataTests.Find<RadioButton>(form, "radSinglePass").Checked = true;
+		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.False(FlowsheetData.isInterStripper || FlowsheetData.isInterPump || FlowsheetData.isPreProductPump);
+	}
+
+	[Fact]
+	public void TurbochargerNeedsTheArrayFirst()
+	{
+		ROElementDataTests.NewProject();
+		FlowSheetConfiguration form = Open();
+		ROElementDataTests.Find<RadioButton>(form, "radTurbo").Checked = true;
+		List<string> shown = ROElementDataTests.CloseMessageBoxes();
+		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(new[] { "Winflows" }, shown);
+		Assert.Equal(DialogResult.None, form.DialogResult);
+		Assert.Equal(0, WinflowsData.FlowSheet.Rows.Count);
+	}
+}

@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using AppUI;
+using AppUI.Data;
+using Xunit;
+
+public class ROElementDataTests
+{
+	/// <summary>
+	/// A new project as the flowsheet starts one, with a 2000 mg/L sodium chloride feed at 25 C
+	/// and 100 gpm of product.
+	/// </summary>
+	internal static void NewProject()
+	{
+		WinflowsData.WinflowsDataBase.Clear();
+		FlowsheetData.ResetFlowSheet();
+		FlowsheetData.isCF = false;
+		WinflowsData.streams = new StreamType[63];
+		for (int i = 0; i < 63; i++)
+			WinflowsData.streams[i] = new StreamType(34);
+		WinflowsData.streams[0].Ions[3] = 0.0342;
+		WinflowsData.streams[0].Ions[14] = 0.0342;
+		WinflowsData.streams[0].Ions[0] = 3.2e-8;
+		WinflowsData.streams[0].Ions[11] = 3.2e-7;
+		WinflowsData.streams[0].Temperature = 25;
+		WinflowsData.streams[0].PH = 7.5f;
+		Globals.FeedTemp = 25;
+		WinflowsData.FlowSpecification.Rows.Add(new object[] { (float)UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM),
+			0, 0, 0, 0, false, 0, true, 75, 75, 75, 0, 100, 0, 100 });
+	}
+
+	internal static T Find<T>(Form form, string name) where T : Control
+	{
+		return (T)form.Controls.Find(name, true)[0];
+	}
+
+	/// <summary>
+	/// Closes the next message box as a user would, and gives back the captions shown.
+	/// </summary>
+	internal static List<string> CloseMessageBoxes()
+	{
+		List<string> captions = new List<string>();
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form box in Application.OpenForms)
+				if (box.GetType().Name.Contains("MessageBox"))
+				{
+					captions.Add(box.Text);
+					box.Close();
+					timer.Stop();
+					return;
+				}
+		};
+		timer.Start();
+		return captions;
+	}
+
+	/// <summary>
+	/// Opens the array dialog as the flowsheet's RO button does and enters the stages of the
+	/// pass on show: vessels, elements per vessel and model for each.
+	/// </summary>
+	static ROElementData Enter(int passType, int pass, params object[][] stages)
+	{
+		ROElementData form = new ROElementData(0, true, false, passType, pass);
+		form.Show();
+		Find<NumericUpDown>(form, "nudBanks").Value = stages.Length;
+		DataGridView grid = Find<DataGridView>(form, "dgvStages");
+		for (int i = 0; i < stages.Length; i++)
+			for (int j = 0; j < 3; j++)
+				grid.Rows[i].Cells[j + 1].Value = stages[i][j];
+		return form;
+	}
+
+	static BackgroundWorker Worker()
+	{
+		return new BackgroundWorker { WorkerReportsProgress = true };
+	}
+
+	[Fact]
+	public void SingleStageArrayCalculates()
+	{
+		NewProject();
+		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" }, new object[] { "2", "6", "AG-400" });
+		Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(DialogResult.OK, form.DialogResult);
+		Assert.True(FlowsheetData.isArrayOK);
+		Assert.Equal(2, WinflowsData.ROData.Rows.Find(1)["NumBanks"]);
+		Assert.Equal(2, WinflowsData.ROElementData.Rows.Find(new object[] { 1, 2 })["Vessel"]);
+		Calculation.CalculateSingleStage(Worker());
+		Assert.Equal(UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM), WinflowsData.streams[30].Flow, 4);
+		Assert.InRange(WinflowsData.streams[6].Pressure, 5, 20);
+	}
+
+	[Fact]
+	public void TwoPassArrayCalculatesWithTheSecondPassWarmer()
+	{
+		NewProject();
+		FlowsheetData.isSingleStage = false;
+		FlowsheetData.isTwoPass = true;
+		ROElementData form = Enter(2, 0, new object[] { "4", "6", "AG-400" });
+		Find<TabControl>(form, "tabPasses").SelectedIndex = 1;
+		Find<TextBox>(form, "txtRecovery").Text = "85";
+		Find<TextBox>(form, "txtTempDiff").Text = "5";
+		DataGridView grid = Find<DataGridView>(form, "dgvStages");
+		grid.Rows[0].Cells[1].Value = "2";
+		grid.Rows[0].Cells[2].Value = "6";
+		grid.Rows[0].Cells[3].Value = "AL-400";
+		Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(85f, WinflowsData.FlowSpecification.Rows[0]["Recovery2"]);
+		Assert.Equal(30f, Globals.RO2Temp);
+		Calculation.CalculateTwoPass(Worker());
+		Assert.Equal(30f, WinflowsData.streams[14].Temperature, 3);
+		Assert.Equal(UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM), WinflowsData.streams[30].Flow, 4);
+	}
+
+	[Fact]
+	public void RecoveryOutOfRangeKeepsTheDialogOpen()
+	{
+		NewProject();
+		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" });
+		Find<TextBox>(form, "txtRecovery").Text = "120";
+		List<string> shown = CloseMessageBoxes();
+		Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Equal(new[] { "Range Validation" }, shown);
+		Assert.Equal(DialogResult.None, form.DialogResult);
+		Assert.Equal(0, WinflowsData.ROData.Rows.Count);
+	}
+
+	[Fact]
+	public void FewerStagesDropTheStageRowsAbove()
+	{
+		NewProject();
+		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" }, new object[] { "2", "6", "AG-400" });
+		Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+		form = Enter(1, 0, new object[] { "4", "6", "AG-400" });
+		Find<Button>(form, "btnOK").PerformClick();
+		form.Close();
+
+		Assert.Single(WinflowsData.ROElementData.Select("Pass = 1"));
+	}
+}
