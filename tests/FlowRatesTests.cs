@@ -9,7 +9,7 @@ public class FlowRatesTests
 	[Fact]
 	public void TheWizardStepWritesTheFlowSpecification()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		FlowRates form = new FlowRates(0, true, true);
 		form.Show();
 		ROElementDataTests.Find<TextBox>(form, "textProduct").Text = "0";
@@ -22,6 +22,6 @@ public class FlowRatesTests
 
 		Assert.Equal(DialogResult.OK, form.DialogResult);
 		Assert.True(FlowsheetData.isFlowRatesOK);
-		Assert.Equal(UnitHelper.ToIntFlow(200, UnitHelper.UNIT_GPM), (float)WinflowsData.FlowSpecification.Rows[0]["Product"], 5);
+		Assert.Equal(UnitHelper.ToIntFlow(200, UnitHelper.FlowUnit), (float)WinflowsData.FlowSpecification.Rows[0]["Product"], 5);
 	}
 }

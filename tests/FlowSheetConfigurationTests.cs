@@ -16,10 +16,11 @@ public class FlowSheetConfigurationTests
 	[Fact]
 	public void ChosenLayoutSurvivesTheFlowsheetLoad()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		FlowSheetConfiguration form = Open();
 		ROElementDataTests.Find<RadioButton>(form, "radTwoPass").Checked = true;
 		ROElementDataTests.Find<CheckBox>(form, "chkFeedStripper").Checked = true;
+		ROElementDataTests.Find<CheckBox>(form, "chkCF").Checked = false;
 		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
@@ -35,7 +36,7 @@ public class FlowSheetConfigurationTests
 	[Fact]
 	public void SinglePassHasNoInterPassUnits()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		FlowSheetConfiguration form = Open();
 		ROElementDataTests.Find<RadioButton>(form, "radThreePass").Checked = true;
 		ROElementDataTests.Find<CheckBox>(form, "chkInterStripper").Checked = true;
@@ -49,7 +50,7 @@ public class FlowSheetConfigurationTests
 	[Fact]
 	public void TurbochargerNeedsTheArrayFirst()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		FlowSheetConfiguration form = Open();
 		ROElementDataTests.Find<RadioButton>(form, "radTurbo").Checked = true;
 		List<string> shown = ROElementDataTests.CloseMessageBoxes();

@@ -19,7 +19,8 @@ public class OptionsFormTests
 	[Fact]
 	public void ATemperatureUnitTakesEffectAndIsSaved()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater);
 		ChooseTemperatureUnit(UnitHelper.UNIT_DEGF);
 		string saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["Temperature"].Value;
 		float feedTemp = Globals.FeedTemp;

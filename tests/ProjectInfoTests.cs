@@ -9,7 +9,7 @@ public class ProjectInfoTests
 	[Fact]
 	public void WritesTheHeaderAndAttachments()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		ProjectInfo form = new ProjectInfo(0, true, true);
 		form.Show();
 		ROElementDataTests.Find<TextBox>(form, "txtProjectName").Text = "Plant A";
@@ -26,7 +26,7 @@ public class ProjectInfoTests
 	[Fact]
 	public void AnEmptyProjectNameIsRefused()
 	{
-		ROElementDataTests.NewProject();
+		Designs.New();
 		ProjectInfo form = new ProjectInfo(0, true, true);
 		form.Show();
 		List<string> shown = ROElementDataTests.CloseMessageBoxes();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using AppUI;
@@ -9,26 +8,13 @@ using Xunit;
 public class ROElementDataTests
 {
 	/// <summary>
-	/// A new project as the flowsheet starts one, with a 2000 mg/L sodium chloride feed at 25 C
-	/// and 100 gpm of product.
+	/// A new project with a brackish feed and 20 m3/h of product.
 	/// </summary>
-	internal static void NewProject()
+	static void NewProject()
 	{
-		WinflowsData.WinflowsDataBase.Clear();
-		FlowsheetData.ResetFlowSheet();
-		FlowsheetData.isCF = false;
-		WinflowsData.streams = new StreamType[63];
-		for (int i = 0; i < 63; i++)
-			WinflowsData.streams[i] = new StreamType(34);
-		WinflowsData.streams[0].Ions[3] = 0.0342;
-		WinflowsData.streams[0].Ions[14] = 0.0342;
-		WinflowsData.streams[0].Ions[0] = 3.2e-8;
-		WinflowsData.streams[0].Ions[11] = 3.2e-7;
-		WinflowsData.streams[0].Temperature = 25;
-		WinflowsData.streams[0].PH = 7.5f;
-		Globals.FeedTemp = 25;
-		WinflowsData.FlowSpecification.Rows.Add(new object[] { (float)UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM),
-			0, 0, 0, 0, false, 0, true, 75, 75, 75, 0, 100, 0, 100 });
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater);
+		Designs.Flows(20f, 75f, 75f);
 	}
 
 	internal static T Find<T>(Form form, string name) where T : Control
@@ -74,11 +60,6 @@ public class ROElementDataTests
 		return form;
 	}
 
-	static BackgroundWorker Worker()
-	{
-		return new BackgroundWorker { WorkerReportsProgress = true };
-	}
-
 	[Fact]
 	public void SingleStageArrayCalculates()
 	{
@@ -91,8 +72,8 @@ public class ROElementDataTests
 		Assert.True(FlowsheetData.isArrayOK);
 		Assert.Equal(2, WinflowsData.ROData.Rows.Find(1)["NumBanks"]);
 		Assert.Equal(2, WinflowsData.ROElementData.Rows.Find(new object[] { 1, 2 })["Vessel"]);
-		Calculation.CalculateSingleStage(Worker());
-		Assert.Equal(UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM), WinflowsData.streams[30].Flow, 4);
+		Designs.Calculate(Calculation.CalculateSingleStage);
+		Assert.InRange(StreamsHelper.GetStreamFlow(33) * 3600f, 19.9f, 20.1f);
 		Assert.InRange(WinflowsData.streams[6].Pressure, 5, 20);
 	}
 
@@ -115,9 +96,9 @@ public class ROElementDataTests
 
 		Assert.Equal(85f, WinflowsData.FlowSpecification.Rows[0]["Recovery2"]);
 		Assert.Equal(30f, Globals.RO2Temp);
-		Calculation.CalculateTwoPass(Worker());
+		Designs.Calculate(Calculation.CalculateTwoPass);
 		Assert.Equal(30f, WinflowsData.streams[14].Temperature, 3);
-		Assert.Equal(UnitHelper.ToIntFlow(100, UnitHelper.UNIT_GPM), WinflowsData.streams[30].Flow, 4);
+		Assert.InRange(StreamsHelper.GetStreamFlow(33) * 3600f, 19.9f, 20.1f);
 	}
 
 	[Fact]
