@@ -62,7 +62,6 @@ static class Designs
 		WinflowsData.ROData.Rows.Add(pass, WinflowsData.FlowSpecification.Rows[0]["Recovery" + pass], 0.9f);
 		DataRow ro = WinflowsData.ROData.Rows.Find(pass);
 		ro["NumBanks"] = vesselsAndElements.Length / 2;
-		ro["Temperature"] = Globals.Temperature;
 		for (int stage = 1; stage <= vesselsAndElements.Length / 2; stage++)
 			WinflowsData.ROElementData.Rows.Add(pass, stage, vesselsAndElements[2 * stage - 2], vesselsAndElements[2 * stage - 1], elementId, 0);
 		FlowsheetData.isArrayOK = true;
