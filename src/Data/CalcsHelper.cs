@@ -1342,7 +1342,7 @@ namespace AppUI.Data
 
                         #region Store variables into data field
 
-                        WorkExch.Rows[2]["Value"] = permFlowGpm;
+                        WorkExch.Rows[2]["Value"] = UnitHelper.ToIntFlow(permFlowGpm, 5);
                         WorkExch.Rows[3]["Value"] = recovery;
                         WorkExch.Rows[4]["Value"] = originalInletPress;
                         WorkExch.Rows[5]["Value"] = calcTotalbanks;
@@ -1380,9 +1380,9 @@ namespace AppUI.Data
                                         }
                                         else if (Convert.ToDouble(drUnit["UnitID"]) == 2)
                                         {
-                                            // Pressure rows are stored unchanged here, whereas the
-                                            // work exchanger and Pelton paths convert them with
-                                            // ToIntPres.
+                                            // Pressure rows are stored unchanged here and in the
+                                            // Pelton path, whereas the work exchanger path converts
+                                            // them with ToIntPres.
                                             WinflowsData.PressureExchanger.Rows.Add(drUnit["PressExchID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], drUnit["Value"]);
                                         }
                                         else if (Convert.ToDouble(drUnit["UnitID"]) == 3)
@@ -1721,9 +1721,9 @@ namespace AppUI.Data
                     DAL dalGetDefaultPeltonWheel = new DAL();
                     DataView dvDefaultPeltonWheel = dalGetDefaultPeltonWheel.GetPeltonWheelData();
                     WorkExch = dvDefaultPeltonWheel.ToTable().Copy();
-                    // The default outlet pressure is 2 atm in the display unit, with 60 % wheel
-                    // efficiency.
-                    WorkExch.Rows[0]["Value"] = ConvertDP(2);
+                    // The default outlet pressure is 2 atm, in internal units as the turbo's, with
+                    // 60 % wheel efficiency.
+                    WorkExch.Rows[0]["Value"] = 2;
                     WorkExch.Rows[1]["Value"] = 0.1;
                     WorkExch.Rows[9]["Value"] = 60;// default conversion
                     bAdded = true;
@@ -1860,7 +1860,7 @@ namespace AppUI.Data
                                 }
                                 else if (Convert.ToDouble(drUnit["UnitID"]) == 2)
                                 {
-                                    WinflowsData.PeltonWheel.Rows.Add(drUnit["PeltonID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], UnitHelper.ToIntPres(Convert.ToDouble(drUnit["Value"]), UnitHelper.PresUnit));
+                                    WinflowsData.PeltonWheel.Rows.Add(drUnit["PeltonID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], drUnit["Value"]);
                                 }
                                 else if (Convert.ToDouble(drUnit["UnitID"]) == 3)
                                 {
