@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 
 using AppUI.Data;
-using AppUI.Data.Base;
 using AppUI.Utility;
 
 namespace AppUI
