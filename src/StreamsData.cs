@@ -118,7 +118,6 @@ namespace AppUI
             dataGridViewCellStyle3.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
             this.dgrvIon.RowHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.dgrvIon.RowHeadersVisible = false;
-            this.dgrvIon.RowTemplate.Height = 17;
             this.dgrvIon.Size = new System.Drawing.Size(274, 442);
             this.dgrvIon.TabIndex = 2;
             // 

@@ -1928,8 +1928,8 @@ namespace AppUI.Data
 				permPH = 0;
 			}
 
-			StreamsHelper.GetStreamAlkalinity(permIons, out permAlk);
-			StreamsHelper.GetStreamAlkalinity(concIons, out concAlk);
+			permAlk = StreamsHelper.GetStreamAlkalinity(permIons, out double permAlkEq);
+			concAlk = StreamsHelper.GetStreamAlkalinity(concIons, out double concAlkEq);
 			if (Double.IsNaN(concFlow)) 
 			{
 				concFlow = RODataHelper.GetROModuleFeedFlow(tempROData, stage, element);
