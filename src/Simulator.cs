@@ -25,7 +25,14 @@ namespace AppUI
 
         private void bgwCalculation_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker worker = sender as BackgroundWorker;
+            Calculate(sender as BackgroundWorker);
+        }
+
+        /// <summary>
+        /// Runs the calculation that fits the flowsheet's layout.
+        /// </summary>
+        internal static void Calculate(BackgroundWorker worker)
+        {
             if (FlowsheetData.isSingleStage)
                 Calculation.CalculateSingleStage(worker);
             else if (FlowsheetData.isTwoStage)
