@@ -18,6 +18,7 @@ static class Designs
 	{
 		WinflowsData.WinflowsDataBase.Clear();
 		FlowsheetData.ResetFlowSheet();
+		Globals.streams.Clear();
 		ErrorHelper.InitializeErrors();
 		WinflowsData.FlowSpecification.Rows.Add(0, 0, 0, 0, 0, false, 0, true, 75, 75, 75, 0, 100, 0, 100);
 		WinflowsData.streams = new AppUI.Data.StreamType[63];

@@ -12,7 +12,6 @@ public class StreamsDataTests
 	public void ListsTheCalculatedStreams()
 	{
 		Designs.New();
-		Globals.streams.Clear(); // no product streams blended into 55
 		Designs.Feed(Designs.BrackishWater);
 		Designs.Flows(50f, 75f);
 		Designs.Array(1, "AG-400", 6, 6);
