@@ -7,8 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Data;
 
-using ZedGraph;
-
 using AppUI.Data;
 using AppUI.Utility;
 
