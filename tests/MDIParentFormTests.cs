@@ -49,18 +49,73 @@ public class MDIParentFormTests
 		Close(main);
 	}
 
+	/// <summary>Gives a command and, once the dialog it opens shows, fills it in as a user would.</summary>
+	static void Use<T>(Action command, Action<T> fill) where T : Form
+	{
+		bool done = false;
+		EventHandler idle = (s, e) =>
+		{
+			T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+			if (dialog == null || done) return;
+			done = true;
+			fill(dialog);
+		};
+		Application.Idle += idle;
+		command();
+		Application.Idle -= idle;
+	}
+
+	static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
+
+	static void Stages(Form form, params string[] vesselsElementsModel)
+	{
+		Find<NumericUpDown>(form, "nudBanks").Value = vesselsElementsModel.Length / 3;
+		DataGridView grid = Find<DataGridView>(form, "dgvStages");
+		for (int i = 0; i < vesselsElementsModel.Length; i++)
+			grid.Rows[i / 3].Cells[i % 3 + 1].Value = vesselsElementsModel[i];
+	}
+
+	/// <summary>The flowsheet's Calculate: the Simulator, its warnings and the results, which are closed.</summary>
+	static float Calculate(FlowSheetForm flowsheet)
+	{
+		EventHandler idle = (s, e) =>
+		{
+			Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f is CalcErrors || f is Explorer) && f.Visible);
+			if (shown != null) shown.Close();
+		};
+		Application.Idle += idle;
+		Field<ToolStripMenuItem>(flowsheet, "calculateToolStripMenuItem").PerformClick();
+		Application.Idle -= idle;
+		return StreamsHelper.GetStreamTDS(33);
+	}
+
 	[Fact]
-	public void ASavedDesignReopensFromTheRecentFiles()
+	public void ADesignEnteredThroughTheDialogsReopensFromTheRecentFilesWithTheSameResults()
 	{
 		string file = Path.Combine(Path.GetTempPath(), "WinflowsTest.win");
 		File.Delete(file);
 		MDIParentForm main = Start(file);
 		FlowSheetForm flowsheet = Flowsheet(main);
 		Field<ToolStripButton>(flowsheet, "twoPassTSButton").PerformClick();
-		Designs.Flows(50f, 75f, 80f);
-		flowsheet.Refresh();
-		Field<Panel>(flowsheet, "MainPanel").Refresh();
-		Application.DoEvents();
+		Use<WaterAnalysisForm>(Field<Button>(flowsheet, "btnWaterAnalysis").PerformClick, form =>
+		{
+			Find<ComboBox>(form, "cmbIonLibrary").Text = "Brackish Water";
+			Find<ComboBox>(form, "cmbFeedSource").SelectedValue = 2;
+			Find<Button>(form, "btnOK").PerformClick();
+		});
+		Use<FlowRates>(Field<Button>(flowsheet, "btnFeed").PerformClick, form =>
+		{
+			Find<TextBox>(form, "textProduct").Text = "220";
+			Find<Button>(form, "btnOK").PerformClick();
+		});
+		Use<ROElementData>(Field<Button>(flowsheet, "btnRO1").PerformClick, form =>
+		{
+			Stages(form, "8", "6", "AG-400", "4", "6", "AG-400");
+			Find<TabControl>(form, "tabPasses").SelectedIndex = 1;
+			Stages(form, "4", "6", "AG-400", "2", "6", "AG-400");
+			Find<Button>(form, "btnOK").PerformClick();
+		});
+		float productTds = Calculate(flowsheet);
 		string product = Field<TextBox>(flowsheet, "txtProduct").Text;
 		Field<ToolStripMenuItem>(flowsheet, "saveToolStripMenuItem").PerformClick();
 		Close(main);
@@ -71,11 +126,12 @@ public class MDIParentFormTests
 		main = Start();
 		Field<ToolStripMenuItem>(main, "Recenttoolstripmenuitem").DropDownItems[0].PerformClick();
 		flowsheet = Flowsheet(main);
-		flowsheet.Refresh();
 		Assert.Equal("WinflowsTest.win", flowsheet.Text);
 		Assert.True(Field<ToolStripButton>(flowsheet, "twoPassTSButton").Checked);
+		Assert.InRange(double.Parse(product), 219.99, 220.01);
 		Assert.Equal(product, Field<TextBox>(flowsheet, "txtProduct").Text);
-		Assert.NotEqual("0.0000", product);
+		Assert.InRange(productTds, 1f, 100f);
+		Assert.Equal(productTds, Calculate(flowsheet), 2);
 		Close(main);
 		mru.Remove(file);
 	}
