@@ -263,9 +263,13 @@ namespace AppUI
 
             }
 
+            // After the wizard the flowsheet takes the layout it chose. The flag is cleared first:
+            // showing a control repaints the panel at once under Mono, which comes back here.
             if (Globals.IsWizardTemp) {
-                DisplayChemicalName();
                 Globals.IsWizardTemp = false;
+                SetFlowSheetControls();
+                MainPanel.Invalidate();
+                DisplayChemicalName();
             }
         }
 
