@@ -271,7 +271,7 @@ namespace AppUI.Data
                 MaxFlux = 10;
             }
 
-            if (Utilities.CalculateTDS(Feed) * (1 - 1 / ActualRecovery) > 25000)
+            if (Utilities.CalculateTDS(Feed) / (1 - ActualRecovery) > 25000)
             {
                 MaxFlux = MaxFlux - 3;
             }
