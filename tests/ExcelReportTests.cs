@@ -96,7 +96,7 @@ public class ExcelReportTests
 
 	// Runs the report as the flowsheet's Results command does, naming the file in its save dialog;
 	// the template goes where the program looks for it, one folder up from the executable.
-	static HSSFWorkbook Report()
+	internal static HSSFWorkbook Report()
 	{
 		string file = Path.Combine(Path.GetTempPath(), "report-" + Guid.NewGuid() + ".xls");
 		string folder = Path.Combine(Directory.GetParent(Application.StartupPath).FullName, "Report");

@@ -50,7 +50,7 @@ public class MDIParentFormTests
 	}
 
 	/// <summary>Gives a command and, once the dialog it opens shows, fills it in as a user would.</summary>
-	static void Use<T>(Action command, Action<T> fill) where T : Form
+	internal static void Use<T>(Action command, Action<T> fill) where T : Form
 	{
 		bool done = false;
 		EventHandler idle = (s, e) =>
@@ -76,7 +76,7 @@ public class MDIParentFormTests
 	}
 
 	/// <summary>The flowsheet's Calculate: the Simulator, its warnings and the results, which are closed.</summary>
-	static float Calculate(FlowSheetForm flowsheet)
+	internal static float Calculate(FlowSheetForm flowsheet)
 	{
 		EventHandler idle = (s, e) =>
 		{
