@@ -1060,7 +1060,7 @@ namespace AppUI {
         {
             System.Net.WebClient wc = new System.Net.WebClient();
             string localDB = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "WinflowsNew.mdb");
-            wc.DownloadFile("ftp://203.0.113.10/updates/Winflows/Winflows.mdb", localDB);
+            wc.DownloadFile(new System.Uri(AppUI.Utility.Utilities.UpdateLocation(), "Winflows.mdb"), localDB);
         }
 
         private void worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

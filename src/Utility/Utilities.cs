@@ -1712,6 +1712,14 @@ namespace AppUI.Utility
 
         #region --- CHECK WEB FOR APPLICATION & DB UPDATES ---
         /// <summary>
+        /// The update location setting: a folder address, relative to the executable's folder unless it is a full address.
+        /// </summary>
+        public static Uri UpdateLocation()
+        {
+            return new Uri(new Uri(System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar), ConfigurationManager.AppSettings["UpdateLocation"]);
+        }
+
+        /// <summary>
         /// Checks for Application update in a Web location
         /// </summary>
         public static void AppUpdate()
@@ -1728,11 +1736,9 @@ namespace AppUI.Utility
 
                 if (dateDifference.TotalDays > 30)
                 {
-                    // The update location setting is a folder address, relative to the executable's folder unless it is a full address.
-                    Uri updateLocation = new Uri(new Uri(System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar), config.AppSettings.Settings["UpdateLocation"].Value);
                     WebClient Client = new WebClient();
                     Client.DownloadFileCompleted += new AsyncCompletedEventHandler(appClient_DownloadFileCompleted);
-                    Client.DownloadFileAsync(new Uri(updateLocation, "AppVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "AppVersion.txt"));
+                    Client.DownloadFileAsync(new Uri(UpdateLocation(), "AppVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "AppVersion.txt"));
                 }
             }
             catch
@@ -1823,7 +1829,7 @@ namespace AppUI.Utility
 
                 Client.DownloadFileCompleted += new AsyncCompletedEventHandler(client_DownloadFileCompleted);
 
-                Client.DownloadFileAsync(new Uri("http://updates.example/images/winflows/DBVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DBVersion.txt"), isAuto == false ? "AutoUpdate" : null);
+                Client.DownloadFileAsync(new Uri(UpdateLocation(), "DBVersion.txt"), System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "DBVersion.txt"), isAuto == false ? "AutoUpdate" : null);
             }
             catch (Exception ex)
             {
@@ -1854,14 +1860,17 @@ namespace AppUI.Utility
                     if (Convert.ToSingle(webDBVersion, new CultureInfo("en-US")) > Convert.ToSingle(DBVer))
                     {
                         if (System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Application.OpenForms[0], "A new version of Winflows database is available. Do you want to download it?"
-                           + "\n\n" + "If you click Yes, you will be taken to the website: http://updates.example/winflows.jsp "
+                           + "\n\n" + "If you click Yes, you will be taken to the website: " + UpdateLocation() + " "
                            + "\n" + "that contains the latest database. " + "\n\n" + "Please download the database and save it in your computer at this location: "
                            + "\n\n" + System.Windows.Forms.Application.StartupPath, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
                         {
                             try
                             {
-                                ProcessStartInfo ps = new ProcessStartInfo(@"c:\Program Files\Internet Explorer\iexplore.exe", "http://updates.example/winflows.jsp");
+                                ProcessStartInfo ps = new ProcessStartInfo(@"c:\Program Files\Internet Explorer\iexplore.exe", UpdateLocation().AbsoluteUri);
                                 ps.UseShellExecute = false;
+                                // Mono cannot start Internet Explorer: on Linux the page is handed to xdg-open
+                                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                                    ps.FileName = "xdg-open";
 
                                 Process ProcessObj = Process.Start(ps);
                             }
@@ -1895,7 +1904,7 @@ namespace AppUI.Utility
             {
                 WebClient Client = new WebClient();
                 string filepath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "WinflowsNew.mdb");
-                Client.DownloadFile("http://updates.example/winflows.jsp/Winflows.mdb", filepath);
+                Client.DownloadFile(new Uri(UpdateLocation(), "Winflows.mdb"), filepath);
             }
             catch (Exception ex)
             {
