@@ -529,6 +529,7 @@ namespace AppUI
             this.dgrdPump.RowHeadersVisible = false;
             dataGridViewCellStyle3.Format = "0.00";
             this.dgrdPump.RowsDefaultCellStyle = dataGridViewCellStyle3;
+            this.dgrdPump.RowTemplate.Height = 18;
             this.dgrdPump.Size = new System.Drawing.Size(405, 152);
             this.dgrdPump.TabIndex = 1;
             this.dgrdPump.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgrdPump_CellValidating);
@@ -617,6 +618,7 @@ namespace AppUI
             this.dgrdChemical.RowHeadersVisible = false;
             dataGridViewCellStyle10.Format = "0.00";
             this.dgrdChemical.RowsDefaultCellStyle = dataGridViewCellStyle10;
+            this.dgrdChemical.RowTemplate.Height = 18;
             this.dgrdChemical.Size = new System.Drawing.Size(405, 152);
             this.dgrdChemical.TabIndex = 1;
             this.dgrdChemical.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dgrdChemical_CellValidating);
@@ -714,6 +716,7 @@ namespace AppUI
             this.dgrdMembrane.RowHeadersVisible = false;
             dataGridViewCellStyle17.Format = "0.00";
             this.dgrdMembrane.RowsDefaultCellStyle = dataGridViewCellStyle17;
+            this.dgrdMembrane.RowTemplate.Height = 18;
             this.dgrdMembrane.Size = new System.Drawing.Size(905, 155);
             this.dgrdMembrane.TabIndex = 1;
             this.dgrdMembrane.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dgrdMembrane_DataError);
