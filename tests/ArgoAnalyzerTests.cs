@@ -19,10 +19,10 @@ public class ArgoAnalyzerTests
 	public void TheFeedAnalysisWritesTheChosenAntiscalantAndItsDose()
 	{
 		CalculatedSeaWaterDesign();
-		ArgoAnalyzer form = UnitOpDialogs.Open(new ArgoAnalyzer(0, false, false, 1));
-		Assert.Equal(45m, UnitOpDialogs.Get<NumericUpDown>(form, "nudRecovery").Value);
-		UnitOpDialogs.Get<ComboBox>(form, "cmbAntiscalant").SelectedIndex = 1;
-		Assert.Equal(DialogResult.OK, UnitOpDialogs.Ok(form));
+		ArgoAnalyzer form = Dialogs.Open(new ArgoAnalyzer(0, false, false, 1));
+		Assert.Equal(45m, Dialogs.Find<NumericUpDown>(form, "nudRecovery").Value);
+		Dialogs.Find<ComboBox>(form, "cmbAntiscalant").SelectedIndex = 1;
+		Assert.Equal(DialogResult.OK, Dialogs.Ok(form));
 
 		// Phosphonate blend: the concentrate holds 12 mg/l, so the feed takes 12 * (1 - 0.45).
 		DataRow row = WinflowsData.Argo.Rows.Find(1);

@@ -22,10 +22,10 @@ public class CFFormTests
 	{
 		CalculatedDesignWithFilter();
 
-		CFForm form = UnitOpDialogs.Open(new CFForm());
-		UnitOpDialogs.Get<ComboBox>(form, "cmbFilter").SelectedValue = 2;
-		Assert.Equal("4.00", UnitOpDialogs.Get<TextBox>(form, "txtFlowPerTIE").Text);
-		Assert.Equal(DialogResult.OK, UnitOpDialogs.Ok(form));
+		CFForm form = Dialogs.Open(new CFForm());
+		Dialogs.Find<ComboBox>(form, "cmbFilter").SelectedValue = 2;
+		Assert.Equal("4.00", Dialogs.Find<TextBox>(form, "txtFlowPerTIE").Text);
+		Assert.Equal(DialogResult.OK, Dialogs.Ok(form));
 
 		// 5 micron 40 inch: 4 TIE per cartridge at 4 gpm per TIE, on the feed flow of stream 2.
 		double feedGpm = UnitHelper.ToExtFlow(StreamsHelper.GetStreamFlow(2), 5);
@@ -42,15 +42,15 @@ public class CFFormTests
 	public void HalfTheFlowPerTIEDoublesTheFilters()
 	{
 		CalculatedDesignWithFilter();
-		CFForm form = UnitOpDialogs.Open(new CFForm());
-		UnitOpDialogs.Get<ComboBox>(form, "cmbFilter").SelectedValue = 2;
-		int filters = int.Parse(UnitOpDialogs.Get<TextBox>(form, "txtNumFilter").Text);
-		TextBox flowPerTIE = UnitOpDialogs.Get<TextBox>(form, "txtFlowPerTIE");
+		CFForm form = Dialogs.Open(new CFForm());
+		Dialogs.Find<ComboBox>(form, "cmbFilter").SelectedValue = 2;
+		int filters = int.Parse(Dialogs.Find<TextBox>(form, "txtNumFilter").Text);
+		TextBox flowPerTIE = Dialogs.Find<TextBox>(form, "txtFlowPerTIE");
 		flowPerTIE.Focus();
 		flowPerTIE.Text = "2";
-		UnitOpDialogs.Get<ComboBox>(form, "cmbFilter").Focus();
-		Assert.InRange(int.Parse(UnitOpDialogs.Get<TextBox>(form, "txtNumFilter").Text), 2 * filters - 1, 2 * filters);
-		UnitOpDialogs.Ok(form);
+		Dialogs.Find<ComboBox>(form, "cmbFilter").Focus();
+		Assert.InRange(int.Parse(Dialogs.Find<TextBox>(form, "txtNumFilter").Text), 2 * filters - 1, 2 * filters);
+		Dialogs.Ok(form);
 		Assert.Equal("2", WinflowsData.CF.Rows[0]["FlowPerT"]);
 	}
 }

@@ -5,7 +5,7 @@ using AppUI.Data;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using Xunit;
-using static ROElementDataTests;
+using static Dialogs;
 
 public class CapExTests
 {

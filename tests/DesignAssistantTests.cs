@@ -8,7 +8,7 @@ using AppUI.Data;
 using AppUI.Utility;
 using Xunit;
 using static MDIParentFormTests;
-using static ROElementDataTests;
+using static Dialogs;
 
 public class DesignAssistantTests
 {
@@ -49,20 +49,6 @@ public class DesignAssistantTests
 		Next(page);
 	}
 
-	/// <summary>Enters the stages of one pass: vessels and elements per vessel of AG-400.</summary>
-	static void Stages(Form page, int pass, params string[] vesselsElements)
-	{
-		Find<TabControl>(page, "tabPasses").SelectedIndex = pass;
-		Find<NumericUpDown>(page, "nudBanks").Value = vesselsElements.Length / 2;
-		DataGridView grid = Find<DataGridView>(page, "dgvStages");
-		for (int i = 0; i < vesselsElements.Length / 2; i++)
-		{
-			grid.Rows[i].Cells[1].Value = vesselsElements[2 * i];
-			grid.Rows[i].Cells[2].Value = vesselsElements[2 * i + 1];
-			grid.Rows[i].Cells[3].Value = "AG-400";
-		}
-	}
-
 	[Fact]
 	public void TheWizardEndsInAFlowsheetWithItsDesignThatCalculates()
 	{
@@ -73,7 +59,7 @@ public class DesignAssistantTests
 			Feed,
 			page => { Find<TextBox>(page, "textProduct").Text = "220"; Next(page); },
 			Next,
-			page => { Stages(page, 0, "8", "6", "4", "6"); Stages(page, 1, "4", "6", "2", "6"); Next(page); });
+			page => { Stages(page, "8", "6", "AG-400", "4", "6", "AG-400"); Find<TabControl>(page, "tabPasses").SelectedIndex = 1; Stages(page, "4", "6", "AG-400", "2", "6", "AG-400"); Next(page); });
 		Assert.Equal(new[] { typeof(ProjectInfo), typeof(FlowSheetConfiguration), typeof(WaterAnalysisForm), typeof(FlowRates), typeof(Dosing), typeof(ROElementData) }, shown);
 		Application.DoEvents();
 		FlowSheetForm flowsheet = Flowsheet(main);

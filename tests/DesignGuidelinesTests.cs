@@ -9,7 +9,7 @@ public class DesignGuidelinesTests
 	{
 		DesignGuidelines form = new DesignGuidelines();
 		form.Show();
-		DataGridView grid = ROElementDataTests.Find<DataGridView>(form, "dataGridView1");
+		DataGridView grid = Dialogs.Find<DataGridView>(form, "dataGridView1");
 		// Row 3 is the average flux, whose unit cell became a unit picker.
 		int columns = grid.ColumnCount, cells = grid.Rows[3].Cells.Count;
 		object flux = grid.Rows[3].Cells[3].FormattedValue;

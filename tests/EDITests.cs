@@ -27,8 +27,8 @@ public class EDITests
 		using (EDI edi = new EDI(0, false, false, 1))
 		{
 			edi.Show();
-			DataTable inputs = (DataTable)WaterAnalysisFormTests.Find<DataGridView>(edi, "dgrdEDI1").DataSource;
-			DataTable outputs = (DataTable)WaterAnalysisFormTests.Find<DataGridView>(edi, "dgrdEDI3").DataSource;
+			DataTable inputs = (DataTable)Dialogs.Find<DataGridView>(edi, "dgrdEDI1").DataSource;
+			DataTable outputs = (DataTable)Dialogs.Find<DataGridView>(edi, "dgrdEDI3").DataSource;
 			Assert.Equal(32, edi.StreamID);
 			double feedSilica = (double)inputs.Select("ParamID = 13")[0]["Value"];
 			Assert.InRange((double)outputs.Select("ParamID = 19")[0]["Value"], 0.1, feedSilica / 10);
@@ -37,8 +37,8 @@ public class EDITests
 			Assert.InRange(StreamsHelper.GetStreamFlow(44) / StreamsHelper.GetStreamFlow(32), 0.89, 0.91);
 
 			// The analysis page's OK leads to the EDI page, whose OK keeps the parameters.
-			WaterAnalysisFormTests.Find<Button>(edi, "btnCommit").PerformClick();
-			WaterAnalysisFormTests.Find<Button>(edi, "btnOK").PerformClick();
+			Dialogs.Find<Button>(edi, "btnCommit").PerformClick();
+			Dialogs.Find<Button>(edi, "btnOK").PerformClick();
 			Assert.Equal(DialogResult.OK, edi.DialogResult);
 			Assert.Equal(33, WinflowsData.EDI.Rows.Count);
 		}

@@ -20,14 +20,14 @@ public class EnergyRecoveryTests
 	/// <summary>Opens the device's dialog, puts a value in the input row of the ParamID, clicks OK.</summary>
 	static DialogResult Enter(Form form, int paramId, double value)
 	{
-		UnitOpDialogs.Open(form);
-		DataGridView inputs = UnitOpDialogs.Get<DataGridView>(form, "dgrdInput");
+		Dialogs.Open(form);
+		DataGridView inputs = Dialogs.Find<DataGridView>(form, "dgrdInput");
 		foreach (DataGridViewRow row in inputs.Rows)
 		{
 			if (Convert.ToInt32(((DataRowView)row.DataBoundItem)["ParamID"]) == paramId)
 				row.Cells["Value"].Value = value;
 		}
-		return UnitOpDialogs.Ok(form);
+		return Dialogs.Ok(form);
 	}
 
 	[Fact]
@@ -35,9 +35,9 @@ public class EnergyRecoveryTests
 	{
 		SeaWaterDesign();
 		FlowsheetData.isERI = true;
-		ERDLocator locator = UnitOpDialogs.Open(new ERDLocator());
-		UnitOpDialogs.Get<RadioButton>(locator, "optPressureExchanger").Checked = true;
-		UnitOpDialogs.Ok(locator);
+		ERDLocator locator = Dialogs.Open(new ERDLocator());
+		Dialogs.Find<RadioButton>(locator, "optPressureExchanger").Checked = true;
+		Dialogs.Ok(locator);
 		Designs.Calculate(Calculation.CalculateSingleStage);
 		double salinityIncrease = Value(WinflowsData.WorkExchanger, 21);
 

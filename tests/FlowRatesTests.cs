@@ -12,12 +12,12 @@ public class FlowRatesTests
 		Designs.New();
 		FlowRates form = new FlowRates(0, true, true);
 		form.Show();
-		ROElementDataTests.Find<TextBox>(form, "textProduct").Text = "0";
-		List<string> shown = ROElementDataTests.CloseMessageBoxes();
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<TextBox>(form, "textProduct").Text = "0";
+		List<string> shown = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		Assert.Equal(new[] { "Winflows" }, shown);
-		ROElementDataTests.Find<TextBox>(form, "textProduct").Text = "200";
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<TextBox>(form, "textProduct").Text = "200";
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(DialogResult.OK, form.DialogResult);

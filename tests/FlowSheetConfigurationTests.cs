@@ -18,10 +18,10 @@ public class FlowSheetConfigurationTests
 	{
 		Designs.New();
 		FlowSheetConfiguration form = Open();
-		ROElementDataTests.Find<RadioButton>(form, "radTwoPass").Checked = true;
-		ROElementDataTests.Find<CheckBox>(form, "chkFeedStripper").Checked = true;
-		ROElementDataTests.Find<CheckBox>(form, "chkCF").Checked = false;
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<RadioButton>(form, "radTwoPass").Checked = true;
+		Dialogs.Find<CheckBox>(form, "chkFeedStripper").Checked = true;
+		Dialogs.Find<CheckBox>(form, "chkCF").Checked = false;
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(1, WinflowsData.FlowSheet.Rows[0]["ID"]);
@@ -38,10 +38,10 @@ public class FlowSheetConfigurationTests
 	{
 		Designs.New();
 		FlowSheetConfiguration form = Open();
-		ROElementDataTests.Find<RadioButton>(form, "radThreePass").Checked = true;
-		ROElementDataTests.Find<CheckBox>(form, "chkInterStripper").Checked = true;
-		ROElementDataTests.Find<RadioButton>(form, "radSinglePass").Checked = true;
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<RadioButton>(form, "radThreePass").Checked = true;
+		Dialogs.Find<CheckBox>(form, "chkInterStripper").Checked = true;
+		Dialogs.Find<RadioButton>(form, "radSinglePass").Checked = true;
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.False(FlowsheetData.isInterStripper || FlowsheetData.isInterPump || FlowsheetData.isPreProductPump);
@@ -52,9 +52,9 @@ public class FlowSheetConfigurationTests
 	{
 		Designs.New();
 		FlowSheetConfiguration form = Open();
-		ROElementDataTests.Find<RadioButton>(form, "radTurbo").Checked = true;
-		List<string> shown = ROElementDataTests.CloseMessageBoxes();
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<RadioButton>(form, "radTurbo").Checked = true;
+		List<string> shown = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(new[] { "Winflows" }, shown);

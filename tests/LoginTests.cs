@@ -12,9 +12,9 @@ public class LoginTests
 		int elements = MasterData.Elements.Rows.Count;
 		Login form = new Login();
 		form.Show();
-		ROElementDataTests.Find<TextBox>(form, "txtPassword").Text = "guess";
-		List<string> shown = ROElementDataTests.CloseMessageBoxes();
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<TextBox>(form, "txtPassword").Text = "guess";
+		List<string> shown = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(new[] { "Winflows" }, shown);

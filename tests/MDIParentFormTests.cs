@@ -9,6 +9,7 @@ using AppUI;
 using AppUI.Data;
 using AppUI.Utility;
 using Xunit;
+using static Dialogs;
 
 public class MDIParentFormTests
 {
@@ -63,16 +64,6 @@ public class MDIParentFormTests
 		Application.Idle += idle;
 		command();
 		Application.Idle -= idle;
-	}
-
-	static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
-
-	static void Stages(Form form, params string[] vesselsElementsModel)
-	{
-		Find<NumericUpDown>(form, "nudBanks").Value = vesselsElementsModel.Length / 3;
-		DataGridView grid = Find<DataGridView>(form, "dgvStages");
-		for (int i = 0; i < vesselsElementsModel.Length; i++)
-			grid.Rows[i / 3].Cells[i % 3 + 1].Value = vesselsElementsModel[i];
 	}
 
 	/// <summary>The flowsheet's Calculate: the Simulator, its warnings and the results, which are closed.</summary>

@@ -14,11 +14,11 @@ public class MixStreamsTests
 		Designs.Array(1, "AG-400", 6, 6);
 		WinflowsData.ROData.Rows.Find(1)["SplitFlow"] = 10f / 3600f;
 
-		MixStreams form = UnitOpDialogs.Open(new MixStreams());
-		Assert.False(UnitOpDialogs.Get<CheckBox>(form, "chkSecond").Enabled);
-		UnitOpDialogs.Get<CheckBox>(form, "chkProduct").Checked = true;
-		UnitOpDialogs.Get<CheckBox>(form, "chkFirst").Checked = true;
-		Assert.Equal(DialogResult.OK, UnitOpDialogs.Ok(form));
+		MixStreams form = Dialogs.Open(new MixStreams());
+		Assert.False(Dialogs.Find<CheckBox>(form, "chkSecond").Enabled);
+		Dialogs.Find<CheckBox>(form, "chkProduct").Checked = true;
+		Dialogs.Find<CheckBox>(form, "chkFirst").Checked = true;
+		Assert.Equal(DialogResult.OK, Dialogs.Ok(form));
 		Assert.Equal(new object[] { 50, 33 }, Globals.streams.ToArray());
 		Assert.Equal(new object[] { 50, 33 }, new object[] { WinflowsData.MixStreams.Rows[0][0], WinflowsData.MixStreams.Rows[1][0] });
 
@@ -34,9 +34,9 @@ public class MixStreamsTests
 		Designs.New();
 		Designs.Array(1, "AG-400", 6, 6);
 		WinflowsData.MixStreams.Rows.Add(50);
-		MixStreams form = UnitOpDialogs.Open(new MixStreams());
-		Assert.False(UnitOpDialogs.Get<CheckBox>(form, "chkFirst").Enabled);
-		Assert.False(UnitOpDialogs.Get<CheckBox>(form, "chkFirst").Checked);
+		MixStreams form = Dialogs.Open(new MixStreams());
+		Assert.False(Dialogs.Find<CheckBox>(form, "chkFirst").Enabled);
+		Assert.False(Dialogs.Find<CheckBox>(form, "chkFirst").Checked);
 		form.Close();
 	}
 }

@@ -11,8 +11,8 @@ public class OptionsFormTests
 	{
 		OptionsForm form = new OptionsForm(1);
 		form.Show();
-		ROElementDataTests.Find<ComboBox>(form, "cmbTemperature").SelectedValue = (int)unit;
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<ComboBox>(form, "cmbTemperature").SelectedValue = (int)unit;
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 	}
 
@@ -39,9 +39,9 @@ public class OptionsFormTests
 		float tolerance = Globals.RecycleTolerance;
 		OptionsForm form = new OptionsForm(6);
 		form.Show();
-		ROElementDataTests.Find<TextBox>(form, "txtRecycleTolerance").Text = "";
-		List<string> shown = ROElementDataTests.CloseMessageBoxes();
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<TextBox>(form, "txtRecycleTolerance").Text = "";
+		List<string> shown = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(new[] { "Winflows" }, shown);

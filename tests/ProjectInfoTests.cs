@@ -12,10 +12,10 @@ public class ProjectInfoTests
 		Designs.New();
 		ProjectInfo form = new ProjectInfo(0, true, true);
 		form.Show();
-		ROElementDataTests.Find<TextBox>(form, "txtProjectName").Text = "Plant A";
-		ROElementDataTests.Find<TextBox>(form, "txtEngineer").Text = "J. Doe";
-		ROElementDataTests.Find<ListBox>(form, "lstAttachments").Items.Add("spec.pdf");
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		Dialogs.Find<TextBox>(form, "txtProjectName").Text = "Plant A";
+		Dialogs.Find<TextBox>(form, "txtEngineer").Text = "J. Doe";
+		Dialogs.Find<ListBox>(form, "lstAttachments").Items.Add("spec.pdf");
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal("Plant A", WinflowsData.ProjectInfo.Rows[0]["ProjectName"]);
@@ -29,8 +29,8 @@ public class ProjectInfoTests
 		Designs.New();
 		ProjectInfo form = new ProjectInfo(0, true, true);
 		form.Show();
-		List<string> shown = ROElementDataTests.CloseMessageBoxes();
-		ROElementDataTests.Find<Button>(form, "btnOK").PerformClick();
+		List<string> shown = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
 		Assert.Equal(new[] { "Winflows" }, shown);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using AppUI;
 using AppUI.Data;
 using Xunit;
+using static Dialogs;
 
 public class ROElementDataTests
 {
@@ -17,46 +18,15 @@ public class ROElementDataTests
 		Designs.Flows(20f, 75f, 75f);
 	}
 
-	internal static T Find<T>(Form form, string name) where T : Control
-	{
-		return (T)form.Controls.Find(name, true)[0];
-	}
-
-	/// <summary>
-	/// Closes the next message box as a user would, and gives back the captions shown.
-	/// </summary>
-	internal static List<string> CloseMessageBoxes()
-	{
-		List<string> captions = new List<string>();
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (s, e) =>
-		{
-			foreach (Form box in Application.OpenForms)
-				if (box.GetType().Name.Contains("MessageBox"))
-				{
-					captions.Add(box.Text);
-					box.Close();
-					timer.Stop();
-					return;
-				}
-		};
-		timer.Start();
-		return captions;
-	}
-
 	/// <summary>
 	/// Opens the array dialog as the flowsheet's RO button does and enters the stages of the
 	/// pass on show: vessels, elements per vessel and model for each.
 	/// </summary>
-	static ROElementData Enter(int passType, int pass, params object[][] stages)
+	static ROElementData Enter(int passType, int pass, params string[] stages)
 	{
 		ROElementData form = new ROElementData(0, true, false, passType, pass);
 		form.Show();
-		Find<NumericUpDown>(form, "nudBanks").Value = stages.Length;
-		DataGridView grid = Find<DataGridView>(form, "dgvStages");
-		for (int i = 0; i < stages.Length; i++)
-			for (int j = 0; j < 3; j++)
-				grid.Rows[i].Cells[j + 1].Value = stages[i][j];
+		Stages(form, stages);
 		return form;
 	}
 
@@ -64,7 +34,7 @@ public class ROElementDataTests
 	public void SingleStageArrayCalculates()
 	{
 		NewProject();
-		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" }, new object[] { "2", "6", "AG-400" });
+		ROElementData form = Enter(1, 0, "4", "6", "AG-400", "2", "6", "AG-400");
 		Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 
@@ -83,7 +53,7 @@ public class ROElementDataTests
 		NewProject();
 		FlowsheetData.isSingleStage = false;
 		FlowsheetData.isTwoPass = true;
-		ROElementData form = Enter(2, 0, new object[] { "4", "6", "AG-400" });
+		ROElementData form = Enter(2, 0, "4", "6", "AG-400");
 		Find<TabControl>(form, "tabPasses").SelectedIndex = 1;
 		Find<TextBox>(form, "txtRecovery").Text = "85";
 		Find<TextBox>(form, "txtTempDiff").Text = "5";
@@ -105,7 +75,7 @@ public class ROElementDataTests
 	public void RecoveryOutOfRangeKeepsTheDialogOpen()
 	{
 		NewProject();
-		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" });
+		ROElementData form = Enter(1, 0, "4", "6", "AG-400");
 		Find<TextBox>(form, "txtRecovery").Text = "120";
 		List<string> shown = CloseMessageBoxes();
 		Find<Button>(form, "btnOK").PerformClick();
@@ -120,10 +90,10 @@ public class ROElementDataTests
 	public void FewerStagesDropTheStageRowsAbove()
 	{
 		NewProject();
-		ROElementData form = Enter(1, 0, new object[] { "4", "6", "AG-400" }, new object[] { "2", "6", "AG-400" });
+		ROElementData form = Enter(1, 0, "4", "6", "AG-400", "2", "6", "AG-400");
 		Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
-		form = Enter(1, 0, new object[] { "4", "6", "AG-400" });
+		form = Enter(1, 0, "4", "6", "AG-400");
 		Find<Button>(form, "btnOK").PerformClick();
 		form.Close();
 

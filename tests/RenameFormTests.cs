@@ -12,10 +12,10 @@ public class RenameFormTests
 		{
 			rename.Rename_OnClose += name => newName = name;
 			rename.Show();
-			TextBox box = WaterAnalysisFormTests.Find<TextBox>(rename, "txtName");
+			TextBox box = Dialogs.Find<TextBox>(rename, "txtName");
 			Assert.Equal("Sea Water", box.Text);
 			box.Text = " Sea Water 2 ";
-			WaterAnalysisFormTests.Find<Button>(rename, "btnOK").PerformClick();
+			Dialogs.Find<Button>(rename, "btnOK").PerformClick();
 		}
 		Assert.Equal("Sea Water 2", newName);
 	}

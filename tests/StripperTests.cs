@@ -22,10 +22,10 @@ public class StripperTests
 
 	static void StripCO2To(string target)
 	{
-		Stripper stripper = UnitOpDialogs.Open(new Stripper(1, "SinglePass", 3));
-		UnitOpDialogs.Get<CheckBox>(stripper, "chkProdCO2").Checked = true;
-		UnitOpDialogs.Get<TextBox>(stripper, "txtProdCO2").Text = target;
-		Assert.Equal(DialogResult.OK, UnitOpDialogs.Ok(stripper));
+		Stripper stripper = Dialogs.Open(new Stripper(1, "SinglePass", 3));
+		Dialogs.Find<CheckBox>(stripper, "chkProdCO2").Checked = true;
+		Dialogs.Find<TextBox>(stripper, "txtProdCO2").Text = target;
+		Assert.Equal(DialogResult.OK, Dialogs.Ok(stripper));
 	}
 
 	[Fact]

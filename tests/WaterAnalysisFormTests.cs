@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using AppUI;
 using AppUI.Data;
 using Xunit;
+using static Dialogs;
 
 public class WaterAnalysisFormTests
 {
-	internal static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
 	/// <summary>A new project as the flowsheet opens it: no feed yet and 63 empty streams.</summary>
 	internal static void NewProject()
