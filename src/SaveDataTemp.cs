@@ -6,8 +6,9 @@ namespace AppUI
 
 	/// <summary>
 	/// The CAPEX/OPEX inputs saved with the project (tables CapexMemb and CapexOthers), in the form
-	/// the CapEx dialog reloads them: per element ID its costs and lifetimes, the annual operating
-	/// time, and the chemical and pump power costs in row order.
+	/// the CapEx dialog reloads them: per element ID its costs and lifetimes, and the annual
+	/// operating time. CapEx reads the chemical and pump power costs only when nothing is saved, so they
+	/// stay empty.
 	/// </summary>
 	internal static class SaveDataTemp
 	{
@@ -46,17 +47,6 @@ namespace AppUI
 
 			DataRow[] aot = WinflowsData.CapexOthers.Select("item = 'AOT'");
 			AnualOpertingTime = aot.Length > 0 ? Convert.ToString(aot[0]["Cost"]) : string.Empty;
-			Chemical_Cost = Costs("Chem", 6);
-			Pump_PowerCost = Costs("Pump", 3);
-		}
-
-		private static string[] Costs(string item, int size)
-		{
-			DataRow[] rows = WinflowsData.CapexOthers.Select("item = '" + item + "'", "id");
-			string[] costs = new string[Math.Max(size, rows.Length)];
-			for (int i = 0; i < rows.Length; i++)
-				costs[i] = Convert.ToString(rows[i]["Cost"]);
-			return costs;
 		}
 	}
 }
