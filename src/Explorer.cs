@@ -193,7 +193,7 @@ namespace AppUI
                 AddRow(table, "Pressure Drop" + presUnit, s => Pressure(RODataHelper.GetROStageDP(ro, s)));
                 AddRow(table, "Permeate TDS, mg/l", s => Tds(RODataHelper.GetROStagePermIons(ro, s)));
                 AddRow(table, "Average Flux" + fluxUnit, s => FormatFlux(AverageFlux(p, s, s)));
-                lblSummary.Text = "Recovery: " + RODataHelper.GetRORecovery(ro).ToString("0.0") + " %    Temperature: " + UnitHelper.ToExtTemp(RODataHelper.GetROTemp(ro), UnitHelper.TempUnit).ToString("0.0")
+                lblSummary.Text = "Recovery: " + RODataHelper.GetRORecovery(ro).ToString("0.0") + " %    Temperature: " + UnitHelper.ToExtTemp(StreamsHelper.GetStreamTemperature(0) + RODataHelper.GetROTemp(ro), UnitHelper.TempUnit).ToString("0.0")
                     + " " + UnitHelper.GetUnitName(1, UnitHelper.TempUnit) + "    Fouling: " + RODataHelper.GetROFouling(ro).ToString("0.00") + "    Average Flux: " + FormatFlux(AverageFlux(p)) + " " + UnitHelper.GetUnitName(4, UnitHelper.FluxUnit);
             }
             else

@@ -36,6 +36,8 @@ public class ExplorerTests
 			Assert.Equal(Value(system, "Flow", 1), Value(system, "Flow", 2) + Value(system, "Flow", 3), 0.05);
 
 			DataTable pass = Show(explorer, "0");
+			// The pass's water temperature: the feed's, with no rise for the first pass.
+			Assert.Contains("Temperature: " + UnitHelper.ToExtTemp(25, UnitHelper.TempUnit).ToString("0.0") + " " + UnitHelper.GetUnitName(1, UnitHelper.TempUnit), Dialogs.Find<Label>(explorer, "lblSummary").Text);
 			Assert.Equal(Value(system, "Flow", 1), Value(pass, "Feed Flow", 1), 0.05);
 			Assert.Equal(Value(pass, "Concentrate Flow", 1), Value(pass, "Feed Flow", 2), 0.05);
 			Assert.Equal(Value(system, "Flow", 3), Value(pass, "Concentrate Flow", 2), 0.05);
