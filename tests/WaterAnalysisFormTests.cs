@@ -100,22 +100,37 @@ public class WaterAnalysisFormTests
 	}
 
 	[Fact]
-	public void ASavedWaterProfileIsOfferedAgain()
+	public void ASavedWaterProfileIsChosenAgain()
 	{
+		NewProject();
 		DAL dal = new DAL();
-		DataTable profile = dal.FillIonComposition(true, 0, 1);
-		profile.Select("IonID = 1")[0]["mg/l"] = 500.0;
-		Assert.True(dal.SaveCustomLibrary(profile, "Test Profile", true, 5));
-
-		DataRow[] offered = dal.FillIonLibraryCombo(1).Select("Name = 'Test Profile'");
-		Assert.Single(offered);
-		DataTable loaded = dal.FillIonComposition(true, 0, Convert.ToInt32(offered[0]["IonLibraryID"]));
-		Assert.Equal(23, loaded.Rows.Count);
-		Assert.Equal("Calcium (Ca)", loaded.Rows[0]["Ion"]);
-		Assert.Equal(500.0, (double)loaded.Rows[0]["mg/l"], 3);
-		Assert.Equal((double)profile.Rows[11]["mg/l"], (double)loaded.Rows[11]["mg/l"], 1);
-
-		Assert.True(dal.DeleteCustomLibrary("Test Profile"));
+		double tds, conductivity, lsi;
+		using (WaterAnalysisForm form = new WaterAnalysisForm(0, true, false))
+		{
+			form.Show();
+			Find<ComboBox>(form, "cmbIonLibrary").Text = "Sea Water";
+			tds = double.Parse(Find<TextBox>(form, "lblTDS").Text);
+			conductivity = double.Parse(Find<Label>(form, "lblConductivity").Text);
+			lsi = double.Parse(Find<Label>(form, "lblLSI").Text);
+			// What Save Profile stores under a new name.
+			Assert.True(dal.SaveCustomLibrary((DataTable)Find<DataGridView>(form, "dgrdWaterWork").DataSource, "Test Profile", true, 5));
+		}
+		try
+		{
+			using (WaterAnalysisForm form = new WaterAnalysisForm(0, true, false))
+			{
+				form.Show();
+				Find<ComboBox>(form, "cmbIonLibrary").Text = "Test Profile";
+				// The analysis is speciated again from its saved carbonates: the same within 0.01 %.
+				Assert.Equal(tds, double.Parse(Find<TextBox>(form, "lblTDS").Text), tds * 1e-4);
+				Assert.Equal(conductivity, double.Parse(Find<Label>(form, "lblConductivity").Text), conductivity * 1e-4);
+				Assert.Equal(lsi, double.Parse(Find<Label>(form, "lblLSI").Text), 0.02);
+			}
+		}
+		finally
+		{
+			Assert.True(dal.DeleteCustomLibrary("Test Profile"));
+		}
 		Assert.Empty(dal.FillIonLibraryCombo(1).Select("Name = 'Test Profile'"));
 	}
 }

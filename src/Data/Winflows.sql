@@ -310,7 +310,7 @@ INSERT INTO Chemicals (ChemicalID, Type, ChemicalName, Mass) VALUES
 
 -- Water profiles; library 0 is the empty one. mg/l as the ion (silica as SiO2, boron as B).
 CREATE TABLE CustomIonLibrary (IonLibraryID INTEGER PRIMARY KEY, Name TEXT, [Default] INT DEFAULT 0);
-CREATE TABLE CustomLibraryComposition (IonLibraryID INT, IonID INT, IonName TEXT, Polarity TEXT, Symbol TEXT, Deviation INT, DefaultValue DOUBLE, UserValue DOUBLE, [mg/l] DOUBLE, [meq/l] DOUBLE, [ppm as CaCO3] DOUBLE, molal DOUBLE, PRIMARY KEY (IonLibraryID, IonID));
+CREATE TABLE CustomLibraryComposition (IonLibraryID INT, IonID INT, IonName TEXT, Polarity TEXT, Symbol TEXT, Deviation INT, DefaultValue DOUBLE, UserValue DOUBLE DEFAULT 0, [mg/l] DOUBLE, [meq/l] DOUBLE, [ppm as CaCO3] DOUBLE, molal DOUBLE DEFAULT 0, PRIMARY KEY (IonLibraryID, IonID));
 
 INSERT INTO CustomIonLibrary (IonLibraryID, Name, [Default]) VALUES
 (0, 'User Defined', 0),
