@@ -1533,7 +1533,7 @@ namespace AppUI
                 //If Population from DB is not done
                 if (WinflowsData.Pump.Rows.Count > 0)
                 {
-                    WinflowsData.Pump.Rows[1]["Efficiency"] = nudFPumpEfficiency.Value;
+                    WinflowsData.Pump.Rows.Find((int)TypeOfFeed.Feed)["Efficiency"] = nudFPumpEfficiency.Value;
                 }
                 
                 // This placeholder is overwritten by the fresh calculation further down.
