@@ -49,6 +49,19 @@ public class EnergyRecoveryTests
 		double hpPump = Value(WinflowsData.WorkExchanger, 25), total = Value(WinflowsData.WorkExchanger, 30), savings = Value(WinflowsData.WorkExchanger, 22);
 		Assert.True(hpPump < 0.6 * (savings + total));
 		Assert.True(Value(WinflowsData.WorkExchanger, 21) < salinityIncrease);
+
+		// A brackish design of about 150 psi in psi units: the 2 atm LP outlet keeps the pump's inlet below its discharge.
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater);
+		Designs.Flows(22.71f, 75f);
+		Designs.Array(1, "AG-400", 5, 6);
+		FlowsheetData.isERI = true;
+		locator = Dialogs.Open(new ERDLocator());
+		Dialogs.Find<RadioButton>(locator, "optPressureExchanger").Checked = true;
+		Dialogs.Ok(locator);
+		Designs.Calculate(Calculation.CalculateSingleStage);
+		Assert.True(Convert.ToDouble(WinflowsData.Pump.Rows.Find(1)["InletPress"]) < WinflowsData.streams[6].Pressure);
+		Assert.True(Value(WinflowsData.WorkExchanger, 25) > 0 && Value(WinflowsData.WorkExchanger, 22) > 0);
 	}
 
 	[Fact]

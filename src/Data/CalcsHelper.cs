@@ -374,9 +374,9 @@ namespace AppUI.Data
             #region Load Default Data
 
             // An empty table is seeded with the catalogue defaults. Rows 0–3 are pump mode, LP
-            // outlet ΔP (2 atm converted to the display unit), mixing percent and power cost. The
-            // device type decides pump mode and mixing percent (3 % versus 6 %). bAdded makes the
-            // new table get committed at the end.
+            // outlet ΔP (2 atm, in internal units as the Pelton's), mixing percent and power
+            // cost. The device type decides pump mode and mixing percent (3 % versus 6 %). bAdded
+            // makes the new table get committed at the end, its pressure rows as they are.
             if (WorkExch.Rows.Count == 0)
             {
                 try
@@ -393,14 +393,14 @@ namespace AppUI.Data
                     if (ERDModeltype == 1)
                     {
                         WorkExch.Rows[0]["Value"] = 1; // default pump selection
-                        WorkExch.Rows[1]["Value"] = ConvertDP(2);//  default delta P 
+                        WorkExch.Rows[1]["Value"] = 2;//  default delta P 
                         WorkExch.Rows[2]["Value"] = 3;
                         WorkExch.Rows[3]["Value"] = 0.1;
                     }
                     else
                     {                    
                         WorkExch.Rows[0]["Value"] = 0; // default pump selection
-                        WorkExch.Rows[1]["Value"] = ConvertDP(2);//  default delta P 
+                        WorkExch.Rows[1]["Value"] = 2;//  default delta P 
                         WorkExch.Rows[2]["Value"] = 6;
                         WorkExch.Rows[3]["Value"] = 0.1;
                     }
@@ -989,7 +989,7 @@ namespace AppUI.Data
                                 }
                                 else if (Convert.ToDouble(drUnit["UnitID"]) == 2)
                                 {
-                                    WinflowsData.WorkExchanger.Rows.Add(drUnit["WorkExchID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], UnitHelper.ToIntPres(Convert.ToDouble(drUnit["Value"]), UnitHelper.PresUnit));
+                                    WinflowsData.WorkExchanger.Rows.Add(drUnit["WorkExchID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], drUnit["Value"]);
                                 }
                                 else if (Convert.ToDouble(drUnit["UnitID"]) == 3)
                                 {
@@ -1380,9 +1380,8 @@ namespace AppUI.Data
                                         }
                                         else if (Convert.ToDouble(drUnit["UnitID"]) == 2)
                                         {
-                                            // Pressure rows are stored unchanged here and in the
-                                            // Pelton path, whereas the work exchanger path converts
-                                            // them with ToIntPres.
+                                            // Pressure rows are stored unchanged here, as in the
+                                            // work exchanger and Pelton paths.
                                             WinflowsData.PressureExchanger.Rows.Add(drUnit["PressExchID"], drUnit["UnitID"], drUnit["ParamType"], drUnit["ParamID"], drUnit["Parameter"], drUnit["Unit"], drUnit["Value"]);
                                         }
                                         else if (Convert.ToDouble(drUnit["UnitID"]) == 3)
