@@ -90,6 +90,14 @@ namespace AppUI
                 }
             }
         }
+        // Mono disables the open forms while any modal dialog shows and enables them again when it
+        // closes, but, unlike .NET, does not give the focus back, so UpdateBottomPanelInfo's
+        // ContainsFocus guard kept the Water Quality panel at 0.00 after Calculate or an input dialog.
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled) Focus();
+        }
         private void UpdateBottomPanelInfo()
         {
             if (!this.ContainsFocus)

@@ -94,6 +94,8 @@ public class MDIParentFormTests
 			Find<ComboBox>(form, "cmbFeedSource").SelectedValue = 2;
 			Find<Button>(form, "btnOK").PerformClick();
 		});
+		Field<Panel>(flowsheet, "MainPanel").Refresh();
+		Assert.Equal(StreamsHelper.GetStreamTDS(0).ToString("0.00"), Field<Label>(flowsheet, "lblFeedTDS").Text);
 		Use<FlowRates>(Field<Button>(flowsheet, "btnFeed").PerformClick, form =>
 		{
 			Find<TextBox>(form, "textProduct").Text = "220";
@@ -107,6 +109,8 @@ public class MDIParentFormTests
 			Find<Button>(form, "btnOK").PerformClick();
 		});
 		float productTds = Calculate(flowsheet);
+		Field<Panel>(flowsheet, "MainPanel").Refresh();
+		Assert.Equal(productTds.ToString("0.00"), Field<Label>(flowsheet, "lblPermeateTDS").Text);
 		string product = Field<TextBox>(flowsheet, "txtProduct").Text;
 		Field<ToolStripMenuItem>(flowsheet, "saveToolStripMenuItem").PerformClick();
 		Close(main);
