@@ -140,6 +140,41 @@ public class MDIParentFormTests
 	}
 
 	[Fact]
+	public void AnOsmProjectOpensAsItsConvertedDesignAndCalculates()
+	{
+		string folder = Path.Combine(Path.GetTempPath(), "WinflowsOsm"), file = Path.Combine(folder, "plant.osm");
+		Directory.CreateDirectory(folder);
+		File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plant.osm"), file, true);
+		File.Delete(Path.ChangeExtension(file, "win"));
+		MRUManager mru = new MRUManager();
+		mru.Initialize(null, new ToolStripMenuItem(), @"Software\PELMEVEL\Winflows");
+		mru.Add(file);
+		MDIParentForm main = Start();
+		CloseMessageBoxes();
+		Field<ToolStripMenuItem>(main, "Recenttoolstripmenuitem").DropDownItems[0].PerformClick();
+		FlowSheetForm flowsheet = Flowsheet(main);
+		Assert.Equal("plant.win", flowsheet.Text);
+		Assert.StartsWith("F-Osm Test Plant", WinflowsData.ProjectInfo.Rows[0]["ProjectName"].ToString());
+		float feedTds = 0;
+		Use<WaterAnalysisForm>(Field<Button>(flowsheet, "btnWaterAnalysis").PerformClick, form =>
+		{
+			feedTds = float.Parse(Find<TextBox>(form, "lblTDS").Text);
+			Find<Button>(form, "btnOK").PerformClick();
+		});
+		Assert.InRange(feedTds, 2280f, 2300f);
+		Use<FlowRates>(Field<Button>(flowsheet, "btnFeed").PerformClick, form => Find<Button>(form, "btnOK").PerformClick());
+		Use<ROElementData>(Field<Button>(flowsheet, "btnRO1").PerformClick, form => Find<Button>(form, "btnOK").PerformClick());
+		Assert.InRange(Calculate(flowsheet), 1f, 200f);
+		double feed = double.Parse(Field<TextBox>(flowsheet, "txtFeedFlow").Text), product = double.Parse(Field<TextBox>(flowsheet, "txtProduct").Text);
+		Assert.InRange(product, 99.9, 100.1);
+		Assert.InRange(feed, 133.2, 133.4);
+		Assert.Equal(feed, product + double.Parse(Field<TextBox>(flowsheet, "txtConcentrate").Text), 1);
+		Close(main);
+		mru.Remove(file);
+		Directory.Delete(folder, true);
+	}
+
+	[Fact]
 	public void HelpOpensItsFilesAndAboutShowsTheVersions()
 	{
 		string bin = Path.Combine(Path.GetTempPath(), "WinflowsTestBin"), opened = Path.Combine(bin, "opened");

@@ -844,7 +844,7 @@ namespace AppUI.Utility {
 				fileName = Path.GetFileNameWithoutExtension(SourceFileName);
 				// The output path keeps the source folder and base name and swaps the extension
 				// for .win.
-				fileName = pathName + @"\" + fileName;
+				fileName = Path.Combine(pathName, fileName);
 				string winFile = Path.ChangeExtension(fileName,"win");				
 				destFile = winFile;
 				// If the file exists and the user declines to replace it, a save dialog is
