@@ -566,6 +566,10 @@ namespace AppUI
             }
             #endregion
 
+            // The cartridge filter's handler shows or removes the unit the data chose (Flowsheet
+            // Configuration, the wizard). Not in SetToolBar: the handler hides the unit before it
+            // sets isCF, and under Mono that repaints at once.
+            CFTSButton.Checked = FlowsheetData.isCF;
             AlignChemLabels();
             SetRecycleLabels();
             // The pump captions are set after the layout branches because they depend on which

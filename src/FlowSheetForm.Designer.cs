@@ -231,7 +231,9 @@ namespace AppUI
             preProductDoseToolStripButton.Checked = FlowsheetData.isPreProductDose;
             productDoseToolStripButton.Checked = FlowsheetData.isProductDose;
             product_1DoseToolStripButton.Checked = FlowsheetData.isProduct1Dose;
-            feedStripperToolStripButton.Checked = FlowsheetData.isFeedStripper;
+            // The feed stripper's handler runs on Click, not on CheckedChanged as the others do.
+            if (feedStripperToolStripButton.Checked != FlowsheetData.isFeedStripper)
+                feedStripperToolStripButton.PerformClick();
             interPassStripperTSButton.Checked = FlowsheetData.isInterStripper;
             preProductStripperToolStripButton.Checked = FlowsheetData.isPreProductStripper;
             productStripperToolStripButton.Checked = FlowsheetData.isProductStripper;
