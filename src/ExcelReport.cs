@@ -387,12 +387,7 @@ namespace AppUI
                 {
                     Process process = new Process();
                     process.StartInfo.FileName = saveFileName;
-                    // Mono cannot shell-open a document: on Linux it is handed to xdg-open
-                    if (Environment.OSVersion.Platform == PlatformID.Unix)
-                    {
-                        process.StartInfo.Arguments = "\"" + saveFileName + "\"";
-                        process.StartInfo.FileName = "xdg-open";
-                    }
+                    Utilities.OpenThroughHost(process.StartInfo);
                     process.StartInfo.UseShellExecute = true;
                     process.Start();
 

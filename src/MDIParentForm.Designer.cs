@@ -971,12 +971,7 @@ namespace AppUI {
             string helpPath = System.IO.Directory.GetParent(System.Windows.Forms.Application.StartupPath).FullName;
             helpPath = System.IO.Path.Combine(helpPath, "Help");
             helpProc.StartInfo.FileName = System.IO.Path.Combine(helpPath, "Winflows Help.pdf");
-            // Mono cannot shell-open a document: on Linux it is handed to xdg-open
-            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
-            {
-                helpProc.StartInfo.Arguments = "\"" + helpProc.StartInfo.FileName + "\"";
-                helpProc.StartInfo.FileName = "xdg-open";
-            }
+            AppUI.Utility.Utilities.OpenThroughHost(helpProc.StartInfo);
             helpProc.Start();
         }
 
@@ -991,12 +986,7 @@ namespace AppUI {
             string helpPath = System.IO.Directory.GetParent(System.Windows.Forms.Application.StartupPath).FullName;
             helpPath = System.IO.Path.Combine(helpPath, "Help");
             helpProc.StartInfo.FileName = System.IO.Path.Combine(helpPath, "RO design help.htm");
-            // Mono cannot shell-open a document: on Linux it is handed to xdg-open
-            if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
-            {
-                helpProc.StartInfo.Arguments = "\"" + helpProc.StartInfo.FileName + "\"";
-                helpProc.StartInfo.FileName = "xdg-open";
-            }
+            AppUI.Utility.Utilities.OpenThroughHost(helpProc.StartInfo);
             helpProc.StartInfo.UseShellExecute = true;
             helpProc.Start();
         }

@@ -1710,6 +1710,18 @@ namespace AppUI.Utility
         }
         #endregion
 
+        /// <summary>
+        /// Mono cannot shell-open a document: on Linux the file is handed to xdg-open.
+        /// </summary>
+        public static void OpenThroughHost(ProcessStartInfo startInfo)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                startInfo.Arguments = "\"" + startInfo.FileName + "\"";
+                startInfo.FileName = "xdg-open";
+            }
+        }
+
         #region --- CHECK WEB FOR APPLICATION & DB UPDATES ---
         /// <summary>
         /// The update location setting: a folder address, relative to the executable's folder unless it is a full address.
