@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Windows.Forms;
 using AppUI;
 using AppUI.Data;
@@ -10,11 +9,8 @@ public class MultipleFeedFormTests
 	/// <summary>The water analysis' Multiple Feed button: three profiles and their shares of the feed, Done.</summary>
 	static void Blend(WaterAnalysisForm analysis, params string[] profilesAndPercentages)
 	{
-		Timer timer = new Timer { Interval = 100 };
-		timer.Tick += (s, e) =>
+		MDIParentFormTests.Use<MultipleFeedForm>(Find<Button>(analysis, "btnMultipleFeed").PerformClick, blend =>
 		{
-			timer.Stop();
-			MultipleFeedForm blend = Application.OpenForms.OfType<MultipleFeedForm>().Single();
 			for (int i = 1; i <= 3; i++)
 			{
 				Find<ComboBox>(blend, "cmbMultiProfile" + i).Text = profilesAndPercentages[2 * i - 2];
@@ -23,9 +19,7 @@ public class MultipleFeedFormTests
 			}
 			Find<Button>(blend, "btnDone").Select();
 			Find<Button>(blend, "btnDone").PerformClick();
-		};
-		timer.Start();
-		Find<Button>(analysis, "btnMultipleFeed").PerformClick();
+		});
 	}
 
 	[Fact]
