@@ -1767,9 +1767,10 @@ namespace AppUI
 				// 0.00.
 				row.Cells[10].Value = (Utilities.GetValue(row.Cells[8].Value) / fProcessFlow/ 24 / Utilities.GetValue(this.txtAnnualOT.Text) / Utilities.GetValue(row.Cells[6].Value));
 				// A zero flow, operating time or lifetime with a zero total gives 0/0 = NaN, which
-				// is shown as 0.00. A nonzero total over a zero divisor gives Infinity, which this
-				// check does not catch.
-				if (Convert.ToDouble(row.Cells[10].Value).Equals(double.NaN))
+				// is shown as 0.00. A nonzero total over a zero divisor gives Infinity, which is
+				// also shown as 0.00.
+				if (double.IsNaN(Convert.ToDouble(row.Cells[10].Value))
+					|| double.IsInfinity(Convert.ToDouble(row.Cells[10].Value)))
 				{
 					row.Cells[10].Value = Globals.ZeroValue.ToString("0.00");
 				}
@@ -1781,7 +1782,8 @@ namespace AppUI
 				else
 					row.Cells[11].Value = Globals.ZeroValue.ToString("0.00");
 
-				if (Convert.ToDouble(row.Cells[11].Value).Equals(double.NaN))
+				if (double.IsNaN(Convert.ToDouble(row.Cells[11].Value))
+					|| double.IsInfinity(Convert.ToDouble(row.Cells[11].Value)))
 				{
 					row.Cells[11].Value = Globals.ZeroValue.ToString("0.00");
 				}
@@ -1843,7 +1845,7 @@ namespace AppUI
                 / Utilities.GetValue(this.txtAnnualOT.Text) 
                 / Utilities.GetValue(this.txtStripperLife.Text);
 				
-			if (fStripTotalCost.Equals(double.NaN)) 
+			if (double.IsNaN(fStripTotalCost) || double.IsInfinity(fStripTotalCost)) 
 				fStripTotalCost = 0; 
 			
 			this.txtCostPM3.Text = fStripTotalCost.ToString( "0.00");
