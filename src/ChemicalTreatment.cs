@@ -442,8 +442,8 @@ namespace AppUI
                 if (errorTrap == 4)
                 {
                     totalCO2 = StreamsHelper.GetStreamTotalCarbon(product);
-                    caMolal = dosedStream[1];
-                    hco3Molal = dosedStream[31];
+                    caMolal = WinflowsData.streams[product].Ions[1];
+                    hco3Molal = WinflowsData.streams[product].Ions[31];
 
                     newLsi = Chemistry.CalculateLSI(caMolal, hco3Molal, totalCO2, targetpH, temperature);
                     // A NaN LSI counts as hitting the target so the bracket can still narrow.
@@ -705,6 +705,9 @@ namespace AppUI
                 // direction set by the sign of the last charge balance.
                 if (derivative < 0)
                 {
+                    counter++;
+                    if (counter > 50)
+                        break;
                     if (chgBal > 0)
                         molalH /= 10;
                     else
@@ -728,7 +731,7 @@ namespace AppUI
                     molalH = derivative;
                     guessIS = newIS;
                 }
-            } while (Math.Abs(chgBal) > .0000000000001);
+            } while (derivative < 0 || Math.Abs(chgBal) > .0000000000001);
             // pH comes from the H+ activity, that is molality times the coefficient in
             // PrincipalSpecies[0, 5].
             pH = -Math.Log10(dosedStream[0] * MasterData.PrincipalSpecies[0, 5]);
