@@ -401,6 +401,7 @@ namespace AppUI.Data
 						float lowFlow = 0f;
 						bool convergenceFlag = false;
 						oldX = 0;
+						counter = 0;
 						int HP = 0;
 						int LP = 0;
 
@@ -1122,6 +1123,14 @@ namespace AppUI.Data
 			float splitSpec = AppUI.Utility.Utilities.GetValue(RODataHelper.roData[pass].splitFlow);
 			float tempsplitFlow = splitSpec;
 
+			for (i = 0; i < numBanks; i++)
+			{
+				for (j = 0; j < RODataHelper.roData[pass].stage[i].module.Length; j++)
+				{
+					RODataHelper.roData[pass].stage[i].module[j].splitFlow = 0f;
+				}
+			}
+
 			// Update Substreams for spritting stream
 			for ( i = 0 ; i < numBanks ; i++ ) 
 			{
@@ -1321,15 +1330,16 @@ namespace AppUI.Data
 			{
                 // The recycle stream is always rebuilt from pass 0's last stage, whatever pass is
                 // being updated.
-                tempNumber = Convert.ToSingle(Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(RODataHelper.roData[0].stage[numBanks - 1].permIons)));
+                int recycleBanks = RODataHelper.GetRONumBanks(RODataHelper.roData[0]);
+                tempNumber = Convert.ToSingle(Chemistry.WeightPercentSolute(Chemistry.CalculateGramSolutePerKgWater(RODataHelper.roData[0].stage[recycleBanks - 1].permIons)));
                 density = Convert.ToSingle(Chemistry.DensityFromMolal(tempNumber, Globals.Temperature));
-                WinflowsData.streams[54].Flow = RODataHelper.roData[0].stage[numBanks - 1].permFlow / Convert.ToSingle(density) / (1 - 0.01f * tempNumber);
+                WinflowsData.streams[54].Flow = RODataHelper.roData[0].stage[recycleBanks - 1].permFlow / Convert.ToSingle(density) / (1 - 0.01f * tempNumber);
 				Globals.dblPermeateRecycle = UnitHelper.ToExtFlow(WinflowsData.streams[54].Flow, UnitHelper.FlowUnit);
-				AppUI.Utility.Utilities.CalculateActCoefAndKii(StreamsHelper.CalculateStreamIS(RODataHelper.roData[0].stage[numBanks - 1].permIons), Globals.Temperature, true);
-                WinflowsData.streams[54].PH = -(float)(Math.Log10(RODataHelper.roData[0].stage[numBanks - 1].permIons[0] * MasterData.PrincipalSpecies[0, 5]));
+				AppUI.Utility.Utilities.CalculateActCoefAndKii(StreamsHelper.CalculateStreamIS(RODataHelper.roData[0].stage[recycleBanks - 1].permIons), Globals.Temperature, true);
+                WinflowsData.streams[54].PH = -(float)(Math.Log10(RODataHelper.roData[0].stage[recycleBanks - 1].permIons[0] * MasterData.PrincipalSpecies[0, 5]));
 				WinflowsData.streams[54].SDI = 1;
 				WinflowsData.streams[54].Temperature = Globals.Temperature;
-				Array.Copy(RODataHelper.roData[0].stage[numBanks - 1].permIons, WinflowsData.streams[54].Ions, MAX_IONS);
+				Array.Copy(RODataHelper.roData[0].stage[recycleBanks - 1].permIons, WinflowsData.streams[54].Ions, MAX_IONS);
 			}
 
 			// set permeate stream
@@ -1868,7 +1878,7 @@ namespace AppUI.Data
 			permIons = StreamsHelper.ChargeBalance(totSpecies, hydrogenConc, (float)ionicStrength, out permPH);
 			// If charge balance fails, the permeate falls back to the previous element's permeate,
 			// or to the previous bank's last element on a first element. For element 0 of stage 0
-			// this reads stage -1.
+			// it keeps this element's stored permeate and pH.
 			if (Single.IsNaN(permPH)) 
 			{
 				if (element != RODataHelper.ELEMENT_1) 
@@ -1876,10 +1886,15 @@ namespace AppUI.Data
 					Array.Copy(RODataHelper.GetROModulePermIons(tempROData, stage, element - 1), permIons, MAX_IONS);
 					permPH = RODataHelper.GetROModulePermPH(tempROData, stage, element - 1);
 				} 
-				else 
+				else if (stage != RODataHelper.BANK_1) 
 				{			
 					Array.Copy(RODataHelper.GetROModulePermIons(tempROData, stage - 1, RODataHelper.GetROStageElements(tempROData, stage - 1) - 1), permIons, MAX_IONS);
 					permPH = -(float)Math.Log10(permIons[0]);
+				}
+				else
+				{
+					Array.Copy(RODataHelper.GetROModulePermIons(tempROData, stage, element), permIons, MAX_IONS);
+					permPH = RODataHelper.GetROModulePermPH(tempROData, stage, element);
 				}
 			}
 
