@@ -341,6 +341,7 @@ namespace AppUI.Data
                 // Multi-pass flowsheets build the recirculated feed in stream 61 from the recycle
                 // splits. Stream 62 holds the intermediate result so that the second recycle mixes
                 // into the already-mixed feed rather than the raw feed.
+                streamREC = 5;
                 StreamsHelper.CopyStream(5, 62, false);
                 if (Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle3"]) > 0)
                 {
@@ -427,12 +428,11 @@ namespace AppUI.Data
                 DataRow drModel = null;
                 DataRow dr = null;
                 // Pump row 1 is created with default efficiencies 89/96/97 if it is missing. The
-                // local dr still holds null after the Add. It is dereferenced later in the power
-                // block, so that block throws when the row was just created.
+                // local dr then refers to the new row, which the power block reads later.
                 dr = WinflowsData.Pump.Rows.Find(1);
                 if (dr == null)
                 {
-                    WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
+                    dr = WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
                 }
                 #endregion
 
@@ -1125,7 +1125,7 @@ namespace AppUI.Data
                 dr = WinflowsData.Pump.Rows.Find(1);
                 if (dr == null)
                 {
-                    WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
+                    dr = WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
                 }
                 #endregion
 
@@ -1524,7 +1524,7 @@ namespace AppUI.Data
             dr = WinflowsData.Pump.Rows.Find(1);
             if (dr == null)
             {
-                WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
+                dr = WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
             }
             #endregion
 
@@ -1743,7 +1743,7 @@ namespace AppUI.Data
             dr = WinflowsData.Pump.Rows.Find(1);
             if (dr == null)
             {
-                WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
+                dr = WinflowsData.Pump.Rows.Add(1, false, 0, 89, 96, 97, 0);
             }
             #endregion
 
@@ -2664,7 +2664,7 @@ namespace AppUI.Data
             Utility.Utilities.CalculateActCoefAndKii(Chemistry.IonicStrengthMolal(ions), Globals.Temperature, true);
             // This pH is computed from the activity coefficient set by the preceding
             // CalculateActCoefAndKii call, not from the ph argument.
-            result = (float)(-MasterData.PrincipalSpecies[0, 5] * Math.Log10(ions[0]));
+            result = (float)(-Math.Log10(ions[0]) - Math.Log10(MasterData.PrincipalSpecies[0, 5]));
 
             if (result <= 0f)
             {
