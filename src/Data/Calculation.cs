@@ -512,12 +512,9 @@ namespace AppUI.Data
             {
                 if (Convert.ToInt32(WinflowsData.DoseLocator.Rows.Find(1)[0]) == 32)
                 {
-                    // With DosingOption 0, an undosed pass over 30→32 runs first and isFeedPreDose
-                    // is cleared. This changes the filter inlet that GetCFData picks on later
-                    // runs.
+                    // With DosingOption 0, an undosed pass over 30→32 runs first.
                     if ((int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["DosingOption"]) == 0)
                     {
-                        FlowsheetData.isFeedPreDose = false;
                         ChemicalTreatment.DoseStream(30, 32, 0, 0, 0, 0, 0, 0, out dose, 6);
                     }
                     WinflowsData.Dosing.Rows.Find(6)["AddedKGPCM"] = ChemicalTreatment.DoseStream(30, 32, (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["chemicalid"]), (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["DosingOption"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["targetpH"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["TotalHardness"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["targetAlkalinity"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(6)["targetLSI"]), out dose, 6);
@@ -1860,7 +1857,7 @@ namespace AppUI.Data
 
                         convRO1 = true;
                     }
-                    else if ((AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle3"]) > 0) || (AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle3"]) > 0) || (AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle"]) == 0.00))
+                    else if ((AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle3"]) > 0) || (AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle5"]) > 0) || (AppUI.Utility.Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recycle"]) == 0.00))
                     {
                         break;
                     }
@@ -2935,7 +2932,7 @@ namespace AppUI.Data
                 // Dosing row 2's flow first receives the value left by the pre-dose call, and is
                 // then overwritten with its own result.
                 WinflowsData.Dosing.Rows.Find(2)["FlowRateKGPS"] = dose;
-                ChemicalTreatment.DoseStream(4, 5, (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["chemicalid"]), (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["DosingOption"]),
+                WinflowsData.Dosing.Rows.Find(2)["AddedKGPCM"] = ChemicalTreatment.DoseStream(4, 5, (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["chemicalid"]), (int)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["DosingOption"]),
                                  (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["targetpH"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["TotalHardness"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["targetAlkalinity"]), (float)AppUI.Utility.Utilities.GetValue(WinflowsData.Dosing.Rows.Find(2)["targetLSI"]), out dose, 2);
                 WinflowsData.Dosing.Rows.Find(2)["FlowRateKGPS"] = dose;
             }
