@@ -1268,8 +1268,8 @@ namespace AppUI.Data
                 methodLogValue = 1.17202 * Math.Pow(1, 0.5) * Math.Pow(23375.2 / methodDielectric / temperature, 1.5) / 2.303;
 
                 methodSqrtIS = Math.Sqrt(ionicStrength);
-                methodGammaMg = Math.Pow(10, Math.Pow(-(methodSqrtIS / (methodSqrtIS + 1) - 0.3 * ionicStrength) * 2, 2) * methodLogValue);
-                methodGammaPO4 = Math.Pow(10, Math.Pow(-(methodSqrtIS / (methodSqrtIS + 1) - 0.3 * ionicStrength) * 3, 2) * methodLogValue);
+                methodGammaMg = Math.Pow(10, -Math.Pow(2, 2) * (methodSqrtIS / (methodSqrtIS + 1) - 0.3 * ionicStrength) * methodLogValue);
+                methodGammaPO4 = Math.Pow(10, -Math.Pow(3, 2) * (methodSqrtIS / (methodSqrtIS + 1) - 0.3 * ionicStrength) * methodLogValue);
                 methodGammaNH4 = Math.Pow(10, -(methodSqrtIS / (methodSqrtIS + 1) - 0.3 * ionicStrength) * methodLogValue);
 
                 methodD0 = Math.Pow(10, -13) * 2.5;
