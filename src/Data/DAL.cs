@@ -37,6 +37,7 @@ namespace AppUI.Data
 
             finally
             {
+                oleconn.Close();
                 dtIonCompComb = null;
             }
         }
@@ -72,6 +73,7 @@ namespace AppUI.Data
             }
             finally
             {
+                oleconn.Close();
                 dtIonCompComb = null;
             }
         }
@@ -97,6 +99,7 @@ namespace AppUI.Data
             }
             finally
             {
+                oleconn.Close();
                 dtIonCompByLibid = null;
             }
         }
@@ -443,6 +446,7 @@ namespace AppUI.Data
             // The next number is MAX + 1. Two saves that read the same maximum before either one
             // inserts would both get the same number.
             intProjectNum = intProjectNum + 1;
+            oleconn.Close();
             return intProjectNum;
         }
 
@@ -589,6 +593,7 @@ namespace AppUI.Data
             }
             finally
             {
+                _command.Connection.Close();
                 if (oleconn != null)
                 {
                     if (oleconn.State == ConnectionState.Open)
@@ -737,6 +742,7 @@ namespace AppUI.Data
             else
             {
                 // Null signals that the project has no stored water analysis.
+                rdr.Close();
                 dtWaterAnalysis = null;
                 return dtWaterAnalysis;
             }
@@ -891,8 +897,9 @@ namespace AppUI.Data
             {
                 // The id is fetched before the branches run. For a new project it is MAX + 1
                 // across all analyses, and for an existing one it is that project's stored id. The
-                // helper opens and closes the shared oleconn field, which closes the connection
-                // opened above.
+                // connection opened above is closed first, which ends its transaction. The helper
+                // then opens and closes its own connection through the shared oleconn field.
+                oleconn.Close();
                 intIonCompId = GetWAIonCompID(isNew, projectNum);
             }
             catch (Exception ex)
@@ -905,8 +912,8 @@ namespace AppUI.Data
                 {
                     _command = oleconn.CreateCommand();
                     _command.Connection = oleconn;
-                    // The connection has to be opened again here, because GetWAIonCompID closed
-                    // the shared connection that was opened at the start. The transaction begun
+                    // The connection has to be opened again here, because GetWAIonCompID leaves
+                    // the shared connection closed. The transaction begun
                     // before that call is replaced here.
                     oleconn.Open();
                     myTran = oleconn.BeginTransaction();
@@ -1136,6 +1143,7 @@ namespace AppUI.Data
             // If no project matches, ExecuteScalar returns null and ToString throws. A NULL
             // filename comes back as DBNull, which gives an empty string.
             strFileName = _command.ExecuteScalar().ToString();
+            oleconn.Close();
             return strFileName;
         }
 
@@ -1284,15 +1292,15 @@ namespace AppUI.Data
                     }
 
                     // The blended composition saves the grid's charge and mass from columns 3 and
-                    // 4, and takes its mg/l, meq/l and ppm values from columns 14 to 16. It relies
+                    // 4, and takes its mg/l, meq/l and ppm values from columns 17 to 19. It relies
                     // on the WAIonComposition column order.
                     _command.CommandText = "insert into WAIonComposition values (" + intIonId + ", " +
                                                                                       drIon[0] + ", ?, ?, ?, " +
                                                                                       Utilities.GetValue(drIon[3]) + ", " +
                                                                                       Utilities.GetValue(drIon[4]) + ", " +
-                                                                                      Utilities.GetValue(drIon[14]) + ", " +
-                                                                                      Utilities.GetValue(drIon[15]) + ", " +
-                                                                                      Utilities.GetValue(drIon[16]) + ")";
+                                                                                      Utilities.GetValue(drIon[17]) + ", " +
+                                                                                      Utilities.GetValue(drIon[18]) + ", " +
+                                                                                      Utilities.GetValue(drIon[19]) + ")";
                     AddTextParameter(_command, "@IonName", strIname);
                     AddTextParameter(_command, "@Polarity", drIon[2]);
                     AddTextParameter(_command, "@Symbol", strIsymbol);
@@ -1300,14 +1308,17 @@ namespace AppUI.Data
                     _command.ExecuteNonQuery();
                     _command.Parameters.Clear();
                 }
-                // Every delete and insert above commits or rolls back together. This method does
-                // not close the connection on either path.
+                // Every delete and insert above commits or rolls back together.
                 myTran.Commit();
             }
             catch (Exception ex)
             {
                 myTran.Rollback();
                 throw new ApplicationException(ex.Message);
+            }
+            finally
+            {
+                oleconn.Close();
             }
         }
 
@@ -1644,6 +1655,7 @@ namespace AppUI.Data
                 _command = oleconn.CreateCommand();
                 _command.CommandText = "delete * from projectinfo where projectno = " + projectNum;
                 _command.ExecuteNonQuery();
+                oleconn.Close();
                 // GetAllProjects opens its own connection through the shared oleconn field. The
                 // delete above is not in a transaction, so it has already taken effect when the
                 // list is read.
