@@ -890,7 +890,7 @@ namespace AppUI.Data
                                 // mapped to 0 below.
                                 double dRecoveryDiv = (s - q) / s * 100;
                                 // Handle divides by zero errors
-                                if (double.IsNaN(dRecoveryDiv))
+                                if (double.IsNaN(dRecoveryDiv) || double.IsInfinity(dRecoveryDiv))
                                 {
                                     dRecoveryDiv = 0;
                                 }
@@ -989,7 +989,10 @@ namespace AppUI.Data
                 {
                     if (blnSatLangelier)
                     {
-                        SetError(ERROR_HI_LSI);
+                        if (Globals.TDS < 10001f)
+                            SetError(ERROR_HI_LSI);
+                        else
+                            ClearErrors(ERROR_HI_LSI);
                         if (blnSatStiffDavis)
                             SetError(ERROR_HI_SDSI);
                     }
@@ -1614,14 +1617,16 @@ namespace AppUI.Data
             }
 
             // The result is decided again here from the whole flag array, and this decision is
-            // what the method returns. Any flag from 1 upward sets the master flag and gives
-            // false. When no flag is set, every iteration sets true.
+            // what the method returns. Any flag from 1 upward sets the master flag, and any flag
+            // other than ERROR_RESET gives false. When no flag is set, every iteration sets true.
             boolError[ERROR_MASTER] = false;
             for (i = 1; i < MAX_ERRORS; i++)
             {
                 if ((boolError[i]))
                 {
                     boolError[ERROR_MASTER] = true;
+                    if (i == ERROR_RESET)
+                        continue;
                     VerifyProcessRet = false;
                     break;
                 }
