@@ -178,7 +178,7 @@ using System.Configuration;
       // The main conversion procedure.  Given a temperature and
       // incoming and outgoing respective unit types, will modify the
       // value so that it is converted properly and return it back.
-      return ConvertUnits(floatTIn, nInUnits, nOutunits, UNIT_TEMP, MAX_TEMP_UNITS);
+      return ConvertUnits(floatTIn, nInUnits, nOutunits, UNIT_TEMP, UNIT_DEGK);
     }
 
     public static double ConvertFlow(double floatVFIn, short nInUnits, short nOutunits)
