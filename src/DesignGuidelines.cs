@@ -277,10 +277,11 @@ namespace AppUI
             dataGridView1.Rows[16].Cells[2].Value = (int)UnitHelper.FlowUnit;
             dataGridView1.Rows[17].Cells[2].Value = (int)UnitHelper.FlowUnit;
 
-            // Rows 3 and 5 are single whole numbers in every flux unit. Row 4 is text and needs no
-            // number format.
-            dataGridView1.Rows[3].DefaultCellStyle.Format = "0";
-            dataGridView1.Rows[5].DefaultCellStyle.Format = "0";
+            // Rows 3 and 5 are single numbers: whole in gfd and lmh, in exponent form in lmd and m/s,
+            // as the unit picker sets them. Row 4 is text and needs no number format.
+            string fluxFormat = (UnitHelper.FluxUnit == UnitHelper.UNIT_GFD || UnitHelper.FluxUnit == UnitHelper.UNIT_LMH) ? "0" : "0.00e00";
+            dataGridView1.Rows[3].DefaultCellStyle.Format = fluxFormat;
+            dataGridView1.Rows[5].DefaultCellStyle.Format = fluxFormat;
 
         }
 
@@ -416,9 +417,9 @@ namespace AppUI
                     }
                     else
                     {
-                        dataGridView1.Rows[3].DefaultCellStyle.Format = "0";
+                        dataGridView1.Rows[3].DefaultCellStyle.Format = "0.00e00";
                         dataGridView1.Rows[4].DefaultCellStyle.Format = "0";
-                        dataGridView1.Rows[5].DefaultCellStyle.Format = "0";
+                        dataGridView1.Rows[5].DefaultCellStyle.Format = "0.00e00";
                     }
                     break;
                 case 10:
@@ -483,7 +484,7 @@ namespace AppUI
             {
                 foreach (DataGridViewCell cell in dataGridView1.Rows[i].Cells)
                 {
-                    if (cell.ColumnIndex >= 3)
+                    if (cell.ColumnIndex >= 3 && !string.IsNullOrEmpty(Convert.ToString(cell.Value)))
                     {
                         if (unitID == 3)
                         {
@@ -505,13 +506,13 @@ namespace AppUI
                                     val2 = Convert.ToDouble(temp.Substring(temp.IndexOf("-") + 1));
                                     val = UnitHelper.ConvertUnits(val, Convert.ToInt16(currUnit), Convert.ToInt16(newUnit), unitID, (short)4);
                                     val2 = UnitHelper.ConvertUnits(val2, Convert.ToInt16(currUnit), Convert.ToInt16(newUnit), unitID, (short)4);
-                                    // When the new flux unit is subunit 4, the range ends are
-                                    // written with four decimals. Otherwise they are written as
-                                    // whole numbers, so "18-24" could come back as, for example,
-                                    // "0.0305-0.0406".
+                                    // When the new flux unit is subunit 4 (m/s), the range ends
+                                    // are written with seven decimals, so "18-24" gfd comes back
+                                    // as "0.0000085-0.0000113". Otherwise they are written as
+                                    // whole numbers.
                                     if (newUnit == 4)
                                     {
-                                        cell.Value = (val.ToString("0.0000") + "-" + val2.ToString("0.0000"));
+                                        cell.Value = (val.ToString("0.0000000") + "-" + val2.ToString("0.0000000"));
                                     }
                                     else
                                     {
@@ -545,7 +546,7 @@ namespace AppUI
             {
                 foreach (DataGridViewCell cell in dataGridView1.Rows[i].Cells)
                 {
-                    if (cell.ColumnIndex >= 3)
+                    if (cell.ColumnIndex >= 3 && !string.IsNullOrEmpty(Convert.ToString(cell.Value)))
                     {
                         val = UnitHelper.ToIntFlow(Utilities.GetValue(cell.Value), flowUnit);
                         cell.Value = UnitHelper.ToExtFlow(Utilities.GetValue(val), (short)newUnit);
@@ -558,7 +559,8 @@ namespace AppUI
         /// <summary>
         /// Works like ChangeFlow for the flux rows, treating the literal values as flux subunit 1.
         /// Row 4's range text is split at "-", and both ends are converted and rounded to whole
-        /// numbers. For example, "18-24" stays "18-24" when newUnit is subunit 1.
+        /// numbers, or to seven decimals for subunit 4 (m/s). For example, "18-24" stays "18-24"
+        /// when newUnit is subunit 1.
         /// </summary>
         private void ChangeFlux(int startRow, int endRow, int newUnit)
         {
@@ -588,7 +590,14 @@ namespace AppUI
                                 val2 = UnitHelper.ToIntFlux(val2, fuxUnit);
                                 val = UnitHelper.ToExtFlux(val, (short)newUnit);
                                 val2 = UnitHelper.ToExtFlux(val2, (short)newUnit);
-                                cell.Value = (Math.Round(val) + "-" + Math.Round(val2));
+                                if (newUnit == 4)
+                                {
+                                    cell.Value = (val.ToString("0.0000000") + "-" + val2.ToString("0.0000000"));
+                                }
+                                else
+                                {
+                                    cell.Value = (Math.Round(val) + "-" + Math.Round(val2));
+                                }
                             }
                         }
                     }
