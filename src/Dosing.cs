@@ -1054,71 +1054,70 @@ namespace AppUI
         }
 
         /// <summary>
-        /// These four handlers are shared by all six tabs. The box they toggle belongs to the tab
-        /// that is selected at that moment, not to the tab of the sender, so a button checked in
-        /// code on a hidden tab changes the box on the visible tab.
+        /// These four handlers are shared by all six tabs. The box they toggle belongs to the same
+        /// tab as the sender button, whichever tab is selected at that moment.
         /// </summary>
         private void rbPrePH_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabControl1.TabPages["PreFeedDosing"])
+            if (sender == rbPrePH)
                 txtPrePh.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["AfterFeedDosing"])
+            else if (sender == rbAfterPH)
                 txtAfterPh.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["InterstageDosing"])
+            else if (sender == rbInterPH)
                 txtInterPh.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["PreProductDosing"])
+            else if (sender == rbPreProdPH)
                 txtPreProdPh.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["ProductDosing"])
+            else if (sender == rbProdPH)
                 txtProdPh.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["Product1Dosing"])
+            else if (sender == rbProd1PH)
                 txtProd1PH.Enabled = (sender as RadioButton).Checked;
         }
 
         private void rbPreHard_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabControl1.TabPages["PreFeedDosing"])
+            if (sender == rbPreHard)
                 txtPreHard.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["AfterFeedDosing"])
+            else if (sender == rbAfterHard)
                 txtAfterHard.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["InterstageDosing"])
+            else if (sender == rbInterHard)
                 txtInterHard.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["PreProductDosing"])
+            else if (sender == rbPreProdHard)
                 txtPreProdHard.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["ProductDosing"])
+            else if (sender == rbProdHard)
                 txtProdHard.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["Product1Dosing"])
+            else if (sender == rbProd1Hard)
                 txtProd1Hard.Enabled = (sender as RadioButton).Checked;
         }
 
         private void rbPreLSI_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabControl1.TabPages["PreFeedDosing"])
+            if (sender == rbPreLSI)
                 txtPreLSI.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["AfterFeedDosing"])
+            else if (sender == rbAfterLSI)
                 txtAfterLSI.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["InterstageDosing"])
+            else if (sender == rbInterLSI)
                 txtInterLSI.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["PreProductDosing"])
+            else if (sender == rbPreProdLSI)
                 txtPreProdLSI.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["ProductDosing"])
+            else if (sender == rbProdLSI)
                 txtProdLSI.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["Product1Dosing"])
+            else if (sender == rbProd1LSI)
                 txtProd1LSI.Enabled = (sender as RadioButton).Checked;
         }
 
         private void rbPreAlk_CheckedChanged(object sender, System.EventArgs e)
         {
-            if (tabControl1.SelectedTab == tabControl1.TabPages["PreFeedDosing"])
+            if (sender == rbPreAlk)
                 txtPreAlk.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["AfterFeedDosing"])
+            else if (sender == rbAfterAlk)
                 txtAfterAlk.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["InterstageDosing"])
+            else if (sender == rbInterAlk)
                 txtInterAlk.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["PreProductDosing"])
+            else if (sender == rbPreProdAlk)
                 txtPreProdAlk.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["ProductDosing"])
+            else if (sender == rbProdAlk)
                 txtProdAlk.Enabled = (sender as RadioButton).Checked;
-            else if (tabControl1.SelectedTab == tabControl1.TabPages["Product1Dosing"])
+            else if (sender == rbProd1Alk)
                 txtProd1Alk.Enabled = (sender as RadioButton).Checked;
         }
 
