@@ -929,7 +929,7 @@ namespace AppUI
 
         /// <summary>
         /// Reloads the grid from the chosen library. Columns are derived from the ppm-as-CaCO3
-        /// value through UpdateRowValues with column 5. Nothing is reloaded during the load phase
+        /// value through UpdateRowValues with column 4. Nothing is reloaded during the load phase
         /// (while m_isStatus is true).
         /// </summary>
         private void cmbIonLibrary_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -947,7 +947,7 @@ namespace AppUI
                 LoadIonCompositionGrid(dtIonComposition);
                 foreach (DataGridViewRow dgrdRow in dgrdWaterWork.Rows)
                 {
-                    UpdateRowValues(dgrdRow.Index, 5);
+                    UpdateRowValues(dgrdRow.Index, 4);
                 }
                 UpdateSum();
                 CalcSaturation(0);
