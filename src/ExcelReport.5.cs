@@ -36,7 +36,7 @@ namespace AppUI
 			}
 			// The template holds up to six blocks of four stream columns each, with rows named
 			// siP1 to siP6. Blocks that won't be needed are deleted so no empty tables are left.
-			// For example, 6 streams need two blocks, so rows siP3 to siP6 are removed. Above 24
+			// For example, 6 streams need two blocks, so rows siP3 to siP6 are removed. Above 20
 			// streams nothing is deleted.
 			if (outStms <= 4)
 			{r = ws.get_Range("siP2","siP6").EntireRow;
@@ -54,7 +54,7 @@ namespace AppUI
 			{	r = ws.get_Range("siP5","siP6").EntireRow; 
 				r.Delete(XlDeleteShiftDirection.xlShiftUp);
 			}
-			else if (outStms <=24)
+			else if (outStms <=20)
 			{
 				r = ws.get_Range("siP6","siP6").EntireRow; 
 				r.Delete(XlDeleteShiftDirection.xlShiftUp);
@@ -448,6 +448,7 @@ namespace AppUI
 			}
 			mph = (mph / li);
 			hden = (hden / flow);
+			hth = (hth / flow);
 			double hplus = Math.Pow(10, -mph);
             // ChargeBalance returns the full 34-ion array and overwrites mph with the balanced pH,
             // so the averaged pH only serves as the starting hydrogen-ion value.
@@ -723,10 +724,10 @@ namespace AppUI
             else if (FlowsheetData.isThreePass || FlowsheetData.isThreePassInter)
 			{
                 streams[6] = 9;
-				// Slot 7 is filled only when RO row 2 has split flow. Otherwise it keeps the 0
+				// Slot 7 is filled only when RO row 1 has split flow. Otherwise it keeps the 0
 				// from array creation.
-				if (WinflowsData.ROData.Rows.Count > 0 && (Utilities.GetValue(WinflowsData.ROData.Rows.Find(2)["SplitFlow"]) > 0))
-				{streams[7] = 47;}
+				if (WinflowsData.ROData.Rows.Count > 0 && (Utilities.GetValue(WinflowsData.ROData.Rows.Find(1)["SplitFlow"]) > 0))
+				{streams[7] = 46;}
 				streams[8] = 8;
                 streams[9] = FlowsheetData.isInterStripper ? 11 : 0;
 				streams[10] = 0;
