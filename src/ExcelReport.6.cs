@@ -606,8 +606,8 @@ namespace AppUI
 
 			int x = 0;
 
-			// Group p merges into stage index p. This lines up only while earlier groups are
-			// single stages.
+			// Group p merges into stage index p. The group's first stage is moved to index p
+			// before later stages are appended.
 			for (int p = 0; p < 6; ++p)
 			{
 				whichPair = 0;
@@ -620,6 +620,11 @@ namespace AppUI
 					{
 						break;
 					}
+				}
+
+				if (vesselBanks[p, 0] - 1 > p)
+				{
+					CopyStageData(RODataHelper.roData[pass], vesselBanks[p, 0] - 1, ref this.tempROData, p);
 				}
 
 				for (int k = 0; k < 5; ++k)
@@ -728,6 +733,53 @@ namespace AppUI
 				destination.stage[x].permFlow = source.stage[x].permFlow;
 				Array.Copy(source.stage[x].permIons, destination.stage[x].permIons, 34);
 			}
+		}
+
+		/// <summary>
+		/// Copies one stage of source into another stage index of destination's existing arrays.
+		/// </summary>
+		private void CopyStageData(ROData source, int from, ref ROData destination, int to)
+		{
+			destination.stage[to].age = source.stage[from].age;
+			destination.stage[to].aValue = source.stage[from].aValue;
+			destination.stage[to].backPress = source.stage[from].backPress;
+			destination.stage[to].boost = source.stage[from].boost;
+			destination.stage[to].concFlow = source.stage[from].concFlow;
+			Array.Copy(source.stage[from].concIons, destination.stage[to].concIons, 34);
+			destination.stage[to].concPress = source.stage[from].concPress;
+			destination.stage[to].dp = source.stage[from].dp;
+			destination.stage[to].bValue = source.stage[from].bValue;
+			destination.stage[to].elementID = source.stage[from].elementID;
+			destination.stage[to].feedFlow = source.stage[from].feedFlow;
+			Array.Copy(source.stage[from].feedIons, destination.stage[to].feedIons, 34);
+			destination.stage[to].feedPress = source.stage[from].feedPress;
+
+			for (int y = 0; y < source.stage[from].module.Length; ++y)
+			{
+				destination.stage[to].module[y].beta = source.stage[from].module[y].beta;
+				destination.stage[to].module[y].concAlkalinity = source.stage[from].module[y].concAlkalinity;
+				Array.Copy(source.stage[from].module[y].concIons, destination.stage[to].module[y].concIons, 34);
+				destination.stage[to].module[y].concPH = source.stage[from].module[y].concPH;
+				destination.stage[to].module[y].dp = source.stage[from].module[y].dp;
+				destination.stage[to].module[y].feedAlkalinity = source.stage[from].module[y].feedAlkalinity;
+				destination.stage[to].module[y].feedFlow = source.stage[from].module[y].feedFlow;
+				Array.Copy(source.stage[from].module[y].feedIons, destination.stage[to].module[y].feedIons, 34);
+				destination.stage[to].module[y].feedPH = source.stage[from].module[y].feedPH;
+				destination.stage[to].module[y].feedPress = source.stage[from].module[y].feedPress;
+				destination.stage[to].module[y].flux = source.stage[from].module[y].flux;
+				destination.stage[to].module[y].netPress = source.stage[from].module[y].netPress;
+				destination.stage[to].module[y].permAlkalinity = source.stage[from].module[y].permAlkalinity;
+				destination.stage[to].module[y].permFlow = source.stage[from].module[y].permFlow;
+				Array.Copy(source.stage[from].module[y].permIons, destination.stage[to].module[y].permIons, 34);
+				destination.stage[to].module[y].permPH = source.stage[from].module[y].permPH;
+				destination.stage[to].module[y].permTDS = source.stage[from].module[y].permTDS;
+				destination.stage[to].module[y].moduleNum = source.stage[from].module[y].moduleNum;
+			}
+
+			destination.stage[to].numElements = source.stage[from].numElements;
+			destination.stage[to].numVessels = source.stage[from].numVessels;
+			destination.stage[to].permFlow = source.stage[from].permFlow;
+			Array.Copy(source.stage[from].permIons, destination.stage[to].permIons, 34);
 		}
 	}
 }
