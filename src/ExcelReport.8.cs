@@ -267,9 +267,10 @@ namespace AppUI
                 else if (index == 2)
                     pos = 2;
 
-                // Skips the three rows between the total-power lines and the first booster block
-                // of this pass.
-                row += 3;
+                // Skips the three rows between the total-power lines and the first booster block;
+                // every pass uses the same rows, in its own column.
+                if (index == 0)
+                    row += 3;
                 start = row;
 
                 Range range1 = null;
@@ -485,15 +486,14 @@ namespace AppUI
             float mapres = 0; double lowmap = 0; double maphigh;
             int imod;
             // The pump head is the feed pressure of this pass minus the lowest back pressure of
-            // the previous pass. Note that lowmap is in display units while the feed pressure is
-            // in internal units.
+            // the previous pass. Both lowmap and the feed pressure are in internal units.
             if (type == 2)			// calculate interstage pressure
             {
                 imod = RODataHelper.GetRONumBanks(RODataHelper.roData[0]);
-                lowmap = UnitHelper.ToExtPres(RODataHelper.GetROStageBackPress(RODataHelper.roData[0], 0), UnitHelper.PresUnit);
+                lowmap = RODataHelper.GetROStageBackPress(RODataHelper.roData[0], 0);
                 for (int i = 0; i < imod; i++)
                 {
-                    maphigh = UnitHelper.ToExtPres(RODataHelper.GetROStageBackPress(RODataHelper.roData[0], i), UnitHelper.PresUnit);
+                    maphigh = RODataHelper.GetROStageBackPress(RODataHelper.roData[0], i);
                     if (maphigh < lowmap) lowmap = maphigh;
                 }
                 mapres = RODataHelper.GetROStageFeedPress(RODataHelper.roData[1], 0) - Convert.ToSingle(lowmap);
@@ -501,10 +501,10 @@ namespace AppUI
             if (type == 3)
             {
                 imod = RODataHelper.GetRONumBanks(RODataHelper.roData[1]);
-                lowmap = UnitHelper.ToExtPres(RODataHelper.GetROStageBackPress(RODataHelper.roData[1], 0), UnitHelper.PresUnit);
+                lowmap = RODataHelper.GetROStageBackPress(RODataHelper.roData[1], 0);
                 for (int i = 0; i < imod; i++)
                 {
-                    maphigh = UnitHelper.ToExtPres(RODataHelper.GetROStageBackPress(RODataHelper.roData[1], i), UnitHelper.PresUnit);
+                    maphigh = RODataHelper.GetROStageBackPress(RODataHelper.roData[1], i);
                     if (maphigh < lowmap) lowmap = maphigh;
                 }
                 mapres = RODataHelper.GetROStageFeedPress(RODataHelper.roData[2], 0) - Convert.ToSingle(lowmap);
