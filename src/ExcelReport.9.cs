@@ -444,9 +444,9 @@ namespace AppUI {
                 }
                 else if (Utilities.GetValue(temprow["UnitID"]) == 3)
                 {
-                    // Flow settings here are written as stored without unit conversion, although
-                    // the sheet shows the user's flow unit beside them.
-                    Dvalue = Utilities.GetValue(temprow["Value"]);
+                    // Flow settings here are converted to the user's flow unit, which the sheet
+                    // shows beside them.
+                    Dvalue = UnitHelper.ToExtFlow(Utilities.GetValue(temprow["Value"]), UnitHelper.FlowUnit);
                     ws.Cells[row, Param - 2] = flowUnit;
                 }
                 else if (Utilities.GetValue(temprow["UnitID"]) == 5)
