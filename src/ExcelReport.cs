@@ -41,6 +41,7 @@ namespace AppUI
             
             string saveFileName = string.Empty;
             Process[] processNames = null;
+            Process[] processNamesAfterStart = null;
            
             Thread thrd = Thread.CurrentThread;
             System.Globalization.CultureInfo culture = thrd.CurrentCulture;
@@ -146,6 +147,7 @@ namespace AppUI
                 
                                 
                 app = new ApplicationClass();
+                processNamesAfterStart = System.Diagnostics.Process.GetProcessesByName("EXCEL");
                 // Each section is timed and the time is written to the trace output. The timing
                 // does not affect the report contents.
                 watch.Reset();
@@ -359,17 +361,17 @@ namespace AppUI
                         indexpos++;
                     }
 
-                    // The snapshot is taken again after release, so Excel instances opened by the
-                    // user in the meantime are also absent from the first list and would be killed
-                    // as well.
+                    // The snapshot is taken again after release. Only processes that appeared
+                    // while the Excel application was being created are considered, so instances
+                    // opened by the user later are left running.
                     Process[] processList = System.Diagnostics.Process.GetProcessesByName("EXCEL");
                     foreach (Process process in processList)
                     {
                         int pos = Array.IndexOf(index, process.Id);
-                        // Any Excel process that was not running before the report started is
-                        // killed here, so the instance created by this method does not stay in
-                        // memory after its COM references are released.
-                        if (pos == -1)
+                        // An Excel process that started with the application created by this
+                        // method is killed here, so it does not stay in memory after its COM
+                        // references are released.
+                        if (pos == -1 && processNamesAfterStart != null && Array.Exists(processNamesAfterStart, started => started.Id == process.Id))
                         {
                             process.Kill();
                         }
