@@ -40,9 +40,9 @@ namespace AppUI
 
 			// RO Recovery.
 			flowrate = Utilities.GetValue(WinflowsData.FlowSpecification.Rows[0]["Recovery1"]);
-			// A stored recovery outside 3-96 falls back to 50, so the flow formulas below never
+			// A stored recovery outside 5-80 falls back to 50, so the flow formulas below never
 			// divide by zero or a negative fraction.
-			if(flowrate < 3 || flowrate > 96)
+			if(flowrate < 5 || flowrate > 80)
 				flowrate = 50;
 			this.nudRecovery.Value = Convert.ToDecimal(flowrate);
 
@@ -141,7 +141,10 @@ namespace AppUI
 					return;
 				}
 				else
+				{
 					FlowsheetData.isArrayOK = true;
+					this.DialogResult = System.Windows.Forms.DialogResult.OK;
+				}
 			}
 		}
 
@@ -524,7 +527,7 @@ namespace AppUI
 			// btnNext
 			// 
 			this.btnNext.BackColor = System.Drawing.Color.SteelBlue;
-			this.btnNext.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnNext.DialogResult = System.Windows.Forms.DialogResult.None;
 			this.btnNext.Font = new System.Drawing.Font("Arial Unicode MS", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.btnNext.ForeColor = System.Drawing.Color.White;
 			this.btnNext.Location = new System.Drawing.Point(216, 311);
