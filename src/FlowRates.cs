@@ -499,7 +499,7 @@ namespace AppUI
 
             if (radBtnSpecProduct.Checked)
             {
-                if (Convert.ToDouble(textProduct.Text) == 0)
+                if (Utilities.GetValue(textProduct.Text) == 0)
                 {
                     MessageBox.Show("Flow rates should not be zero !", "Winflows",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -510,7 +510,7 @@ namespace AppUI
             }
             else if (radBtnSpecConcentrate.Checked)
             {
-                if (Convert.ToDouble(textConcentrate.Text) == 0)
+                if (Utilities.GetValue(textConcentrate.Text) == 0)
                 {
                     MessageBox.Show("Flow rates should not be zero !", "Winflows",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -521,7 +521,7 @@ namespace AppUI
             }
             else if (radBtnSpecFeed.Checked)
             {
-                if (Convert.ToDouble(textFeed.Text) == 0)
+                if (Utilities.GetValue(textFeed.Text) == 0)
                 {
                     MessageBox.Show("Flow rates should not be zero !", "Winflows",
                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -630,7 +630,7 @@ namespace AppUI
 
                 double rec2Flow = 0.0;
 
-                if (WinflowsData.ROData.Rows.Count > 0)
+                if (WinflowsData.ROData.Rows.Count > 1)
                 {
                     // Row index 1 is read, so this needs at least two ROData rows; the row holds
                     // the split flow that is added to the 2nd-pass feed in the flow-rate recycle
