@@ -714,6 +714,8 @@ namespace AppUI
                     label11.Top = 85;
                     label11.Left = this.btnRO1.Left + 10 - 5 - label8.Width;
                 }
+                else
+                    label11.Visible = false;
                 DataRow row = WinflowsData.ROData.Rows.Find(2);
                 if (row != null)
                     if (Utilities.GetValue(row["SplitProduct"]) > 0)
@@ -736,6 +738,8 @@ namespace AppUI
                             label12.Top = 135;
                             label12.Left = this.btnRO2.Left + 10 - 5 - label9.Width;
                         }
+                if (row == null || !(Utilities.GetValue(row["SplitProduct"]) > 0) || !(FlowsheetData.isTwoPass || FlowsheetData.isTwoStage || FlowsheetData.isThreePass || FlowsheetData.isThreePassInter))
+                    label12.Visible = false;
                 }
                 else
                 {
