@@ -38,9 +38,9 @@ namespace AppUI
             FlowsheetData.isFeedByPass = this.toolStripButton15.Checked;
 
             // Switching bypass off zeroes the stored bypass amount in the first flow-spec row, so
-            // a hidden value is not carried into the calculation. The row is assumed to exist; an
-            // empty FlowSpecification table throws here.
-            if (!FlowsheetData.isFeedByPass)
+            // a hidden value is not carried into the calculation. An empty FlowSpecification
+            // table has no row to reset and is skipped.
+            if (!FlowsheetData.isFeedByPass && WinflowsData.FlowSpecification.Rows.Count > 0)
             {
                 WinflowsData.FlowSpecification.Rows[0]["ByPass"] = 0;
             }
@@ -926,7 +926,7 @@ namespace AppUI
 				object[] newRow = {0, 0, 0, 0, 0, false, 0,true, 75,75,75,0,100,0,100};
 				WinflowsData.FlowSpecification.Rows.Add(newRow);
 			}
-			if(Globals.FeedOptedFlow != Convert.ToDouble(this.txtFeedFlow.Text))
+			if(Globals.FeedOptedFlow != Utilities.GetValue(this.txtFeedFlow.Text))
 			{
 				DataRow drNewRow = WinflowsData.FlowSpecification.Rows[0];
 				drNewRow["Feed"] = UnitHelper.ToIntFlow(Utilities.GetValue(this.txtFeedFlow.Text),UnitHelper.FlowUnit);
@@ -936,7 +936,7 @@ namespace AppUI
 				MainPanel.Refresh();
 				// The cache is updated last, so if the conversion above throws the next leave
 				// retries the comparison.
-				Globals.FeedOptedFlow = Convert.ToDouble(this.txtFeedFlow.Text);
+				Globals.FeedOptedFlow = Utilities.GetValue(this.txtFeedFlow.Text);
 			}
 		}
 
