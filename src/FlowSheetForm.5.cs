@@ -471,6 +471,8 @@ namespace AppUI
                         if (turboStage.ShowDialog() == DialogResult.Cancel)
                         {
                             FlowsheetData.isTurbo = false;
+                            TurboTSButton.Checked = false;
+                            Globals.IsTurboCharge = false;
                             return;
                         }
                     }
@@ -643,7 +645,7 @@ namespace AppUI
 
             // The row is written only when the value differs from the last one entered. Flow Spec
             // 0 marks product flow as the specified flow, and concentrate sets 2 below.
-            if (Globals.ProdOptedFlow != Convert.ToDouble(txtProduct.Text))
+            if (Globals.ProdOptedFlow != Utilities.GetValue(txtProduct.Text))
             {
                 dRow = WinflowsData.FlowSpecification.Rows[0];
                 // The flow is stored in internal units converted from the display unit.
@@ -652,7 +654,7 @@ namespace AppUI
                 // Focus moves to the feed button so the Leave does not fire again on the same box.
                 this.btnFeed.Focus();
                 MainPanel.Refresh();
-                Globals.ProdOptedFlow = Convert.ToDouble(txtProduct.Text);
+                Globals.ProdOptedFlow = Utilities.GetValue(txtProduct.Text);
             }
 
         }
@@ -662,14 +664,14 @@ namespace AppUI
             DataRow dRow;
             if (WinflowsData.FlowSpecification.Rows.Count == 0)
                 WinflowsData.FlowSpecification.Rows.Add(new object[] { 0, 0, 0, 0, 0, false, 0, true, 75, 75, 75, 0, 100, 0, 100 });
-            if (Globals.ConcOptedFlow != Convert.ToDouble(txtConcentrate.Text))
+            if (Globals.ConcOptedFlow != Utilities.GetValue(txtConcentrate.Text))
             {
                 dRow = WinflowsData.FlowSpecification.Rows[0];
                 dRow["Concentrate"] = UnitHelper.ToIntFlow(Utilities.GetValue(txtConcentrate.Text), UnitHelper.FlowUnit);
                 dRow["Flow Spec"] = 2;
                 this.btnFeed.Focus();
                 MainPanel.Refresh();
-                Globals.ConcOptedFlow = Convert.ToDouble(txtConcentrate.Text);
+                Globals.ConcOptedFlow = Utilities.GetValue(txtConcentrate.Text);
             }
         }
 
