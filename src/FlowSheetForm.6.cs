@@ -444,8 +444,11 @@ namespace AppUI
 				WinflowsData.WinflowsDataBase.WriteXml(m_FileName);
 				WinflowsData.WinflowsDataBase.AcceptChanges();
 			}
-			catch(Exception )
+			catch(Exception ex)
 			{
+				m_isFlowSheetStateChanged = true;
+				OnDataChange();
+				MessageBox.Show("Project could not be saved: " + ex.Message, "Winflows", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
