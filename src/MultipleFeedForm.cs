@@ -1186,15 +1186,17 @@ namespace AppUI
 				}
 			}
 
-			// The profile lists are rebound so that a new or renamed profile appears. Sources 2
-			// and 3 keep their previous selection. m_isSelectionChanged is still true, so
+			// The profile lists are rebound so that a new or renamed profile appears. Each
+			// source keeps its previous selection. m_isSelectionChanged is still true, so
 			// rebinding does not reload grid values.
+			sel = Convert.ToInt32(cmbMultiProfile1.SelectedValue.ToString());
 			DataTable tblIonLibrary = objMultiWaterAn.FillIonLibraryCombo(1);
 			cmbMultiProfile1.DisplayMember = "Name";
 			cmbMultiProfile1.ValueMember = "IonLibraryId";
 			cmbMultiProfile1.DataSource = tblIonLibrary;
 			BindingContext bindingContext1 = new BindingContext();
 			cmbMultiProfile1.BindingContext = bindingContext1;
+			cmbMultiProfile1.SelectedValue = Utilities.GetValue(sel);
 
 			sel = Convert.ToInt32(cmbMultiProfile2.SelectedValue.ToString());
 			cmbMultiProfile2.DisplayMember = "Name";
@@ -1256,12 +1258,14 @@ namespace AppUI
 				}
 
 				int sel = 0;
+				sel = Convert.ToInt32(cmbMultiProfile1.SelectedValue.ToString());
 				DataTable tblIonLibrary = objMultiWaterAn.FillIonLibraryCombo(1);
 				cmbMultiProfile1.DisplayMember = "Name";
 				cmbMultiProfile1.ValueMember = "IonLibraryId";
 				cmbMultiProfile1.DataSource = tblIonLibrary;
 				BindingContext bindingContext1 = new BindingContext();
 				cmbMultiProfile1.BindingContext = bindingContext1;
+				cmbMultiProfile1.SelectedValue = Utilities.GetValue(sel);
 
 				sel = Convert.ToInt32(cmbMultiProfile2.SelectedValue.ToString());
 				cmbMultiProfile2.DisplayMember = "Name";
@@ -1809,6 +1813,7 @@ namespace AppUI
                             CalcMolalForIons(9);
                         else if (((TextBox)sender).Name == "txtFeed3")
                             CalcMolalForIons(13);
+                        CalcMolalForIons(17);
                     }
                     catch { }
                 }
@@ -1816,6 +1821,8 @@ namespace AppUI
                 {
                     MessageBox.Show("Feed total must not exceed 100", "Range Validation");
                     ((TextBox)sender).Focus();
+                    feedCounter = 0;
+                    return;
                 }
 
 
@@ -1897,8 +1904,7 @@ namespace AppUI
 		}
 
 		/// <summary>
-		/// All three feeds must be nonzero and must sum to at least 100. Totals above 100 are
-		/// blocked earlier by the feed Leave handler.
+		/// All three feeds must be nonzero and must sum to 100.
 		/// </summary>
 		private void btnDone_Click(object sender, EventArgs e)
 		{
@@ -1907,7 +1913,7 @@ namespace AppUI
 				MessageBox.Show("% Feed for any one is not entered", "Winflows Multiple Feed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			if ((Convert.ToDouble(txtFeed1.Text) + Convert.ToDouble(txtFeed2.Text) + Convert.ToDouble(txtFeed3.Text)) < 100)
+			if ((Convert.ToDouble(txtFeed1.Text) + Convert.ToDouble(txtFeed2.Text) + Convert.ToDouble(txtFeed3.Text)) < 100 || (Utilities.GetValue(txtFeed1.Text) + Utilities.GetValue(txtFeed2.Text) + Utilities.GetValue(txtFeed3.Text)) > 100)
 			{
 				MessageBox.Show("The sum of all 3 Feeds is not 100 %", "Winflows Multiple Feed", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
@@ -1947,6 +1953,12 @@ namespace AppUI
 										,arrData[14]});
 
 
+			try
+			{
+				CalcMolalForIons(17);
+			}
+			catch { }
+
 			// Only temperature, pH, alkalinity and TDS come from the blend total. Other fields are
 			// set only when the analysis row is first created.
 			if (WinflowsData.WaterAnalysis.Rows.Count == 0)
@@ -1964,8 +1976,7 @@ namespace AppUI
 				WinflowsData.WaterAnalysis.Rows[0]["temperature"] = arrData[18];
 				WinflowsData.WaterAnalysis.Rows[0]["ph"] = arrData[14];
 				WinflowsData.WaterAnalysis.Rows[0]["Alkalinity"] = arrData[10];
-				// tds holds the value from the most recent CalcMolalForIons call, whichever group
-				// that was.
+				// tds holds the blend total's value from the CalcMolalForIons call above.
 				WinflowsData.WaterAnalysis.Rows[0]["TDS"] = tds.ToString("0.00");
 			}
 
@@ -2403,6 +2414,13 @@ namespace AppUI
 
                     UpdateSum(MultiFeedCol);
 
+                    try
+                    {
+                        UpdateFeedTempPHandAlkTotal("All");
+                        CalcMolalForIons(MultiFeedCol);
+                        CalcMolalForIons(17);
+                    }
+                    catch { }
                 }
                 catch (ApplicationException ex)
                 {
