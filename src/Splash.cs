@@ -181,6 +181,12 @@ namespace AppUI
 
         private void backgroundWorker1_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                MessageBox.Show("Loading the settings failed: " + e.Error.Message,
+                                Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                Environment.Exit(1);
+            }
             // Once loading is done, the splash stays visible for 6 more seconds before the tick
             // closes it.
             timeBomb.Enabled = true;
