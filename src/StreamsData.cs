@@ -437,6 +437,7 @@ namespace AppUI
 			ph = ph/denominator;
 
 			sdi = sdi/alk;
+			specGrav = specGrav/alk;
 			// The weighted pH is turned back into a hydrogen ion activity: pH 7.5 gives 10^-7.5,
 			// about 3.16e-8. ChargeBalance then returns the balanced composition and overwrites
 			// ph.
@@ -854,8 +855,8 @@ namespace AppUI
 			{
 				nStreams[6] = 9;
 
-				if(WinflowsData.ROData.Rows.Count>0 && Utilities.GetValue(WinflowsData.ROData.Rows.Find(2)["SplitFlow"])>0)
-					nStreams[7] = 47;
+				if(WinflowsData.ROData.Rows.Count>0 && Utilities.GetValue(WinflowsData.ROData.Rows.Find(1)["SplitFlow"])>0)
+					nStreams[7] = 46;
 				
 				nStreams[8] = 8;
 				nStreams[9] = FlowsheetData.isInterStripper?11:0;
