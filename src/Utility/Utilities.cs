@@ -474,7 +474,7 @@ namespace AppUI.Utility
                 if (Conductivity.Equals(float.NaN.ToString()))
                     Conductivity = (Globals.ZeroValue.ToString("0.00"));
 
-                ActualDensity = alk.ToString("0.0");
+                ActualDensity = Chemistry.CalculateDensity(tds, temperature).ToString("0.0");
             }
             else
             {
