@@ -329,8 +329,9 @@ namespace AppUI
                 // not prompt again.
                 WinflowsData.WinflowsDataBase.AcceptChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Project could not be saved: " + ex.Message, "Winflows", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
