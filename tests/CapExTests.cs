@@ -94,4 +94,24 @@ public class CapExTests
 		Assert.Equal("HP Pump", costs.GetRow(17).GetCell(6).StringCellValue);
 		Assert.Equal(0.1, costs.GetRow(17).GetCell(9).NumericCellValue, 6);
 	}
+
+	[Fact]
+	public void AZeroLifetimeAddsNoCostPerCubicMetre()
+	{
+		Designs.New();
+		Design(20f, 4, 2);
+		Designs.Calculate(Calculation.CalculateSingleStage);
+		FlowsheetData.isFeedStripper = true;
+		CapEx form = Open(new CapEx());
+		Enter(form);
+		DataGridViewRow element = Find<DataGridView>(form, "dgrdMembrane").Rows[0];
+		element.Cells[6].Value = element.Cells[7].Value = 0f;
+		// A stripper at $1000 whose life is left at 0.
+		Find<TextBox>(form, "txtStripCost").Text = "1000";
+		Find<Button>(form, "button2").PerformClick();
+		string[] perCubicMetre = { Find<TextBox>(form, "txtMembTotalm3").Text, Find<TextBox>(form, "txtCostPM3").Text };
+		form.Close();
+
+		Assert.Equal(new[] { "0.00", "0.00" }, perCubicMetre);
+	}
 }

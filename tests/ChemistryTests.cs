@@ -32,4 +32,13 @@ public class ChemistryTests
 		Assert.Equal(Meq(id => id < 10), Meq(id => id > 10 && id < 23), 2);
 		Assert.Equal(Utilities.CalculateTDS(water, 5), tds, 6);
 	}
+
+	[Fact]
+	public void TheBValueFactorFollowsTheWatersPH()
+	{
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater, 25f, 6f);
+		// 5.1 - 0.612 pH between pH 0 and 6.7, from the pH of the H+ activity.
+		Assert.Equal(5.1 - 0.612 * 6, CalcsHelper.BValuePH(1, 0, WinflowsData.streams[0].Ions, 25f), 1);
+	}
 }

@@ -110,6 +110,23 @@ public class DesignAssistantTests
 		Close(main);
 	}
 
+	[Fact]
+	public void AutoDesignStaysOnItsPageWhenItsEntriesAreRefused()
+	{
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater);
+		// A recovery the page cannot show is offered as 50 %.
+		WinflowsData.FlowSpecification.Rows[0]["Recovery1"] = 90;
+		ExpertDesign form = Open(new ExpertDesign());
+		Assert.Equal(50, Find<NumericUpDown>(form, "nudRecovery").Value);
+		Find<TextBox>(form, "txtPermFlow").Text = "0";
+		List<string> shown = CloseMessageBoxes();
+		Next(form);
+		Assert.Equal(new[] { "Winflows Auto Design" }, shown);
+		Assert.Equal(DialogResult.None, form.DialogResult);
+		form.Close();
+	}
+
 	/// <summary>The expert's array for 50 m³/h of product from a water profile: its element model and average flux (gfd).</summary>
 	static string Expert(int water, double recovery, out double flux)
 	{

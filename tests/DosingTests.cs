@@ -29,5 +29,11 @@ public class DosingTests
 		// The dose in mg/l, as the report shows it.
 		Assert.InRange((double)WinflowsData.Dosing.Rows.Find(1)["AddedKGPCM"] * 1000, 145, 155);
 		Assert.InRange(undosed - WinflowsData.streams[34].PH, 0.8, 1.2);
+
+		// A dose of the permeate, for which the dialog left no option chosen, keeps the feed's dose on.
+		FlowsheetData.isProduct1Dose = true;
+		WinflowsData.DoseLocator.Rows.Add(32, 1);
+		Designs.Calculate(Calculation.CalculateSingleStage);
+		Assert.True(FlowsheetData.isFeedPreDose);
 	}
 }

@@ -12,6 +12,10 @@ public class FlowRatesTests
 		Designs.New();
 		FlowRates form = new FlowRates(0, true, true);
 		form.Show();
+		Dialogs.Find<TextBox>(form, "textProduct").Text = "";
+		List<string> emptied = Dialogs.CloseMessageBoxes();
+		Dialogs.Find<Button>(form, "btnOK").PerformClick();
+		Assert.Equal(new[] { "Winflows" }, emptied);
 		Dialogs.Find<TextBox>(form, "textProduct").Text = "0";
 		List<string> shown = Dialogs.CloseMessageBoxes();
 		Dialogs.Find<Button>(form, "btnOK").PerformClick();

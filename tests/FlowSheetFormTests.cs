@@ -1,4 +1,6 @@
+using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using AppUI;
 using AppUI.Data;
@@ -48,6 +50,25 @@ public class FlowSheetFormTests
 		b = Draw(panel);
 		Assert.True(FlowsheetData.isSingleStage && !ro2.Visible && !ro3.Visible);
 		Assert.False(Drawn(b, ro2x, ro2.Top - 40, Color.Blue));
+		Close(main);
+	}
+
+	[Fact]
+	public void AFlowBoxLeftEmptyHoldsNoFlow()
+	{
+		MDIParentForm main = Start();
+		FlowSheetForm flowsheet = Flowsheet(main);
+		foreach (string[] box in new[] { new[] { "txtFeedFlow", "textBox3_Leave", "Feed" },
+			new[] { "txtProduct", "txtProduct_Leave", "Product" }, new[] { "txtConcentrate", "txtConcentrate_Leave", "Concentrate" } })
+		{
+			TextBox text = Field<TextBox>(flowsheet, box[0]);
+			MethodInfo leave = typeof(FlowSheetForm).GetMethod(box[1], BindingFlags.NonPublic | BindingFlags.Instance);
+			text.Text = "100";
+			leave.Invoke(flowsheet, new object[] { text, EventArgs.Empty });
+			text.Text = "";
+			leave.Invoke(flowsheet, new object[] { text, EventArgs.Empty });
+			Assert.Equal(0, (float)WinflowsData.FlowSpecification.Rows[0][box[2]]);
+		}
 		Close(main);
 	}
 
