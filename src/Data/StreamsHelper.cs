@@ -494,7 +494,7 @@ namespace AppUI.Data
             double phosphate = 0;
             for (int i = 0; i < ions.Length; i++)
             {
-                // Indices 19..22 are H2PO4-, HPO4-2, PO4-3 and H3PO4.
+                // Indices 19..22 are PO4-3, HPO4-2, H2PO4- and H3PO4.
                 if (i == 19 || i == 20 || i == 21 || i == 22)
                 {
                     phosphate += ions[i];
@@ -822,16 +822,16 @@ namespace AppUI.Data
             // The four phosphate forms are each computed from their own closed form. H3PO4 is
             // taken as the remainder so the group sums exactly to totalSpecies[14]; rounding error
             // lands in H3PO4.
-            double molalH2PO4 = (totalSpecies[14]) / (1.0 + molalH / MasterData.PrincipalSpecies[19, 3] + Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] + 
+            double molalPO4 = (totalSpecies[14]) / (1.0 + molalH / MasterData.PrincipalSpecies[19, 3] + Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] + 
                 Math.Pow(molalH, 3.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] / MasterData.PrincipalSpecies[21, 3]);
             
             double molalHPO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[19, 3] / molalH + 1.0 + molalH / MasterData.PrincipalSpecies[20, 3] + 
                 Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[20, 3] / MasterData.PrincipalSpecies[21, 3]);
             
-            double molalPO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[20, 3] * MasterData.PrincipalSpecies[19, 3] / Math.Pow(molalH, 2.0) 
+            double molalH2PO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[20, 3] * MasterData.PrincipalSpecies[19, 3] / Math.Pow(molalH, 2.0) 
                 + MasterData.PrincipalSpecies[20, 3] / molalH + 1.0 + molalH / MasterData.PrincipalSpecies[21, 3]);
 
-            double molalH3PO4 = (totalSpecies[14]) - molalH2PO4 - molalHPO4 - molalPO4;
+            double molalH3PO4 = (totalSpecies[14]) - molalPO4 - molalHPO4 - molalH2PO4;
 
             double molalBOH3 = (totalSpecies[15]) / (1.0 + MasterData.PrincipalSpecies[23, 3] / molalH);
             double molalBOH4 = (totalSpecies[15]) - molalBOH3;
@@ -888,9 +888,9 @@ namespace AppUI.Data
             principalSpecies[17] = totalSpecies[12];
 
             principalSpecies[18] = totalSpecies[13];
-            principalSpecies[19] = molalH2PO4;
+            principalSpecies[19] = molalPO4;
             principalSpecies[20] = molalHPO4;
-            principalSpecies[21] = molalPO4;
+            principalSpecies[21] = molalH2PO4;
             principalSpecies[22] = molalH3PO4;
 
             principalSpecies[23] = molalBOH4;
@@ -1061,17 +1061,17 @@ namespace AppUI.Data
             molalHF = (totalSpecies[11]) / (1.0 + MasterData.PrincipalSpecies[15, 3] / molalH);
             molalF = (totalSpecies[11]) - molalHF;
 
-            // H2PO4- HPO4-2 PO4-3 H3PO4
-            double molalH2PO4 = (totalSpecies[14]) / (1.0 + molalH / MasterData.PrincipalSpecies[19, 3] + Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] + 
+            // PO4-3 HPO4-2 H2PO4- H3PO4
+            double molalPO4 = (totalSpecies[14]) / (1.0 + molalH / MasterData.PrincipalSpecies[19, 3] + Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] + 
                 Math.Pow(molalH, 3.0) / MasterData.PrincipalSpecies[19, 3] / MasterData.PrincipalSpecies[20, 3] / MasterData.PrincipalSpecies[21, 3]);
             
             double molalHPO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[19, 3] / molalH + 1.0 + molalH / MasterData.PrincipalSpecies[20, 3] + 
                 Math.Pow(molalH, 2.0) / MasterData.PrincipalSpecies[20, 3] / MasterData.PrincipalSpecies[21, 3]);
             
-            double molalPO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[20, 3] * MasterData.PrincipalSpecies[19, 3] / Math.Pow(molalH, 2.0) 
+            double molalH2PO4 = (totalSpecies[14]) / (MasterData.PrincipalSpecies[20, 3] * MasterData.PrincipalSpecies[19, 3] / Math.Pow(molalH, 2.0) 
                 + MasterData.PrincipalSpecies[20, 3] / molalH + 1.0 + molalH / MasterData.PrincipalSpecies[21, 3]);
 
-            double molalH3PO4 = (totalSpecies[14]) - molalH2PO4 - molalHPO4 - molalPO4;
+            double molalH3PO4 = (totalSpecies[14]) - molalPO4 - molalHPO4 - molalH2PO4;
 
             // [B(OH)4]- B(OH)3
             double molalBOH3 = (totalSpecies[15]) / (1.0 + MasterData.PrincipalSpecies[23, 3] / molalH);
@@ -1119,9 +1119,9 @@ namespace AppUI.Data
             principalSpecies[17] = totalSpecies[12];
 
             principalSpecies[18] = totalSpecies[13];
-            principalSpecies[19] = molalH2PO4;
+            principalSpecies[19] = molalPO4;
             principalSpecies[20] = molalHPO4;
-            principalSpecies[21] = molalPO4;
+            principalSpecies[21] = molalH2PO4;
             principalSpecies[22] = molalH3PO4;
 
             principalSpecies[23] = molalBOH4;
@@ -1313,7 +1313,7 @@ namespace AppUI.Data
 
             // This is proton-acceptor equivalents per kg water, despite the out name: OH-, HCO3-,
             // 2*CO3-2, NH3, HS-, H3SiO4-, 2*H2SiO4-2, B(OH)4-, HPO4-2 and 2*PO4-3. It subtracts
-            // H+, H3PO4 and HSO4-. H2PO4- (index 19) carries the factor 2 and PO4 (index 21) is
+            // H+, H3PO4 and HSO4-. PO4-3 (index 19) carries the factor 2 and H2PO4- (index 21) is
             // not included.
             alkCaCO3 = -ions[0] + ions[11] + ions[31] + 2.0 * ions[33] + ions[5] + ions[29] + ions[26] + 2.0 * ions[25] + ions[23] - ions[22] + ions[20] + 2.0 * ions[19] - ions[13];
 
