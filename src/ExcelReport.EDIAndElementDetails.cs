@@ -694,49 +694,13 @@ namespace AppUI
 
 			for (int x = 0; x < source.stage.Length; ++x)
 			{
-				destination.stage[x].age = source.stage[x].age;
-				destination.stage[x].aValue = source.stage[x].aValue;
-				destination.stage[x].backPress = source.stage[x].backPress;
-				destination.stage[x].boost = source.stage[x].boost;
-				destination.stage[x].concFlow = source.stage[x].concFlow;
-				Array.Copy(source.stage[x].concIons, destination.stage[x].concIons, 34);
-				destination.stage[x].concPress = source.stage[x].concPress;
-				destination.stage[x].dp = source.stage[x].dp;
-				destination.stage[x].aValue = source.stage[x].aValue;
-				destination.stage[x].bValue = source.stage[x].bValue;
-				destination.stage[x].elementID = source.stage[x].elementID;
-				destination.stage[x].feedFlow = source.stage[x].feedFlow;
-				Array.Copy(source.stage[x].feedIons, destination.stage[x].feedIons, 34);
-				destination.stage[x].feedPress = source.stage[x].feedPress;
-
-				for (int y = 0; y < source.stage[x].module.Length; ++y)
-				{
-					destination.stage[x].module[y].beta = source.stage[x].module[y].beta;
-					Array.Copy(source.stage[x].module[y].concIons, destination.stage[x].module[y].concIons, 34);
-					destination.stage[x].module[y].concPH = source.stage[x].module[y].concPH;
-					destination.stage[x].module[y].dp = source.stage[x].module[y].dp;
-					destination.stage[x].module[y].feedFlow = source.stage[x].module[y].feedFlow;
-					Array.Copy(source.stage[x].module[y].feedIons, destination.stage[x].module[y].feedIons, 34);
-					destination.stage[x].module[y].feedPH = source.stage[x].module[y].feedPH;
-					destination.stage[x].module[y].feedPress = source.stage[x].module[y].feedPress;
-					destination.stage[x].module[y].flux = source.stage[x].module[y].flux;
-					destination.stage[x].module[y].netPress = source.stage[x].module[y].netPress;
-					destination.stage[x].module[y].permFlow = source.stage[x].module[y].permFlow;
-					Array.Copy(source.stage[x].module[y].permIons, destination.stage[x].module[y].permIons, 34);
-					destination.stage[x].module[y].permPH = source.stage[x].module[y].permPH;
-					destination.stage[x].module[y].permTDS = source.stage[x].module[y].permTDS;
-					destination.stage[x].module[y].moduleNum = source.stage[x].module[y].moduleNum;
-				}
-
-				destination.stage[x].numElements = source.stage[x].numElements;
-				destination.stage[x].numVessels = source.stage[x].numVessels;
-				destination.stage[x].permFlow = source.stage[x].permFlow;
-				Array.Copy(source.stage[x].permIons, destination.stage[x].permIons, 34);
+				CopyStageData(source, x, ref destination, x);
 			}
 		}
 
 		/// <summary>
-		/// Copies one stage of source into another stage index of destination's existing arrays.
+		/// Copies one stage of source into a stage of destination's existing arrays, at the same
+		/// index or another.
 		/// </summary>
 		private void CopyStageData(ROData source, int from, ref ROData destination, int to)
 		{
