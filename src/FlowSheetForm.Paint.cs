@@ -717,9 +717,7 @@ namespace AppUI
                 else
                     label11.Visible = false;
                 DataRow row = WinflowsData.ROData.Rows.Find(2);
-                if (row != null)
-                    if (Utilities.GetValue(row["SplitProduct"]) > 0)
-                        if (FlowsheetData.isTwoPass || FlowsheetData.isTwoStage || FlowsheetData.isThreePass || FlowsheetData.isThreePassInter)
+                if (row != null && Utilities.GetValue(row["SplitProduct"]) > 0 && (FlowsheetData.isTwoPass || FlowsheetData.isTwoStage || FlowsheetData.isThreePass || FlowsheetData.isThreePassInter))
                         {
                             source_x = (this.btnRO2.Left) + 32;
                             dest_x = source_x;
@@ -738,7 +736,7 @@ namespace AppUI
                             label12.Top = 135;
                             label12.Left = this.btnRO2.Left + 10 - 5 - label9.Width;
                         }
-                if (row == null || !(Utilities.GetValue(row["SplitProduct"]) > 0) || !(FlowsheetData.isTwoPass || FlowsheetData.isTwoStage || FlowsheetData.isThreePass || FlowsheetData.isThreePassInter))
+                else
                     label12.Visible = false;
                 }
                 else
