@@ -123,8 +123,8 @@ namespace AppUI
          // triggers the NaCl footnote below.
          SoftnerID = 0;
          ProcessDoseSection(ws, row);
-         // Resets to the pump section end, so the antiscalant rows start where the dose section
-         // started and write over it.
+         // The dose section leaves its next free row in RowAfterPumpSection, so the antiscalant
+         // rows follow the dose rows.
          row = RowAfterPumpSection;
 
          DataRow dr;

@@ -461,8 +461,8 @@ namespace AppUI
         /// <summary>
         /// Calculates pump efficiency and power for pass 2 (type 2) or pass 3 (type 3). It stores
         /// the corrected feed flow in FlowPass2 or FlowPass3 before calling CalculateHP, which
-        /// reads those fields. When the pump is set to auto, the efficiency passed in is kept and
-        /// the motor and VFD efficiencies stay at 96 and 97.
+        /// reads those fields. The pump efficiency is the pump table's, as the pump dialog shows it;
+        /// when the pump is set to auto, the motor and VFD efficiencies stay at 96 and 97.
         /// </summary>
         private void CalculateEfficiency(int type, ref float efficiency, ref float hp, ref float energyConsumed)
         {
@@ -477,9 +477,9 @@ namespace AppUI
             else if (type == 3)
                 FlowPass3 = ratio2;
             DataRow drd = WinflowsData.Pump.Rows.Find(type);
+            efficiency = Utilities.GetValue(drd["Efficiency"]);
             if (!Convert.ToBoolean(drd["isAuto"]))
             {
-                efficiency = Utilities.GetValue(drd["Efficiency"]);
                 mrot = Utilities.GetValue(drd["MotorEff"]);
                 vfdeff = Utilities.GetValue(drd["VFDEff"]);
             }

@@ -349,10 +349,10 @@ namespace AppUI
 
                 if (dr == DialogResult.Yes)
                     SaveAsExistingProgram();
-                else if (dr == DialogResult.Cancel)
+                if (dr == DialogResult.Cancel || (dr == DialogResult.Yes && (WinflowsData.WinflowsDataBase.HasChanges() || m_isFlowSheetStateChanged)))
                 {
-                    // Cancel keeps the form open and skips all the cleanup below; choosing No
-                    // falls through and discards the design.
+                    // Cancel, or a save that was cancelled or failed, keeps the form open and skips
+                    // all the cleanup below; choosing No falls through and discards the design.
                     e.Cancel = true;
                     return;
                 }

@@ -302,6 +302,7 @@ namespace AppUI
             this.txtFDischargePressure.Text = "0.0";
             this.txtFDischargePressure.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtFDischargePressure.WordWrap = false;
+            this.txtFDischargePressure.TextChanged += new System.EventHandler(this.txtFDischargePressure_TextChanged);
             this.txtFDischargePressure.Leave += new EventHandler(this.txtIPressFeed_Leave);
             this.txtFDischargePressure.KeyPress += new KeyPressEventHandler(this.txtIPressFeed_KeyPress);
             //
@@ -1543,7 +1544,7 @@ namespace AppUI
                 txtFEC.Text = feedRate.ToString("0.00");                
             }
             feedRate = 0;
-            if (FlowsheetData.isInterPump)
+            if (FlowsheetData.isInterPump && dr1 != null)
             {
                 CalculateHP(2, (float)nudIPPumpEfficiency.Value, (float)nudInterMotorEff.Value, (float)nudInterVFDEff.Value,
                     (float)Utilities.GetValue(WinflowsData.Pump.Rows.Find((int)TypeOfFeed.InterPass)["InletPress"]), ref feedRate);

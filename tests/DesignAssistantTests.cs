@@ -154,4 +154,15 @@ public class DesignAssistantTests
 		Assert.Equal("AD-400", Expert(Designs.SeaWater, 45, out double flux));
 		Assert.InRange(flux, 12, 16);
 	}
+
+	[Fact]
+	public void ASmallFlowRunsTheArrayAtHalfRecoveryWithARecycle()
+	{
+		Designs.New();
+		Designs.Feed(Designs.BrackishWater);
+		WinflowsData.Dosing.Rows.Add(1, 0, 0, 0);
+		ExpertHelper.ExpertAsst(ExpertHelper.nSYSTYPE_UserRecov, 75, 0, 1 / 3600.0, false, -1, 0, 1);
+		Assert.True(FlowsheetData.isRecycle);
+		Assert.Equal(50, Convert.ToDouble(WinflowsData.ROData.Rows.Find(1)["Recovery"]));
+	}
 }

@@ -92,6 +92,9 @@ public class ExcelReportTests
 		int chemicals = Find(process, "Chemical Additions");
 		Assert.Equal("Sulfuric Acid in Feed", Text(process, "A" + (chemicals + 2)));
 		Assert.Equal("Caustic Soda in Inter", Text(process, "A" + (chemicals + 3)));
+		// The interpass pump, automatic as the calculation leaves it, is priced with an efficiency.
+		int power = Find(process, "Power");
+		Assert.InRange(Number(process, "F" + power), 1, Number(process, "E" + power));
 	}
 
 	// Runs the report as the flowsheet's Results command does, naming the file in its save dialog;

@@ -91,4 +91,42 @@ public class FlowSheetFormTests
 					ink++;
 		Assert.True(ink > 20);
 	}
+
+	[Fact]
+	public void ClosingKeepsTheDesignWhenItsSaveIsCancelled()
+	{
+		MDIParentForm main = Start();
+		FlowSheetForm flowsheet = Flowsheet(main);
+		WinflowsData.ProjectInfo.Rows.Add("Kept", "", "", "", "", "");
+		// Yes to saving the design, then Cancel in the save dialog.
+		string answer = "Yes";
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form dialog in Application.OpenForms)
+				foreach (Button button in Buttons(dialog))
+					if (dialog.Visible && dialog.Modal && button.Text.Replace("&", "") == answer)
+					{
+						answer = answer == "Yes" ? "Cancel" : null;
+						button.PerformClick();
+						return;
+					}
+		};
+		timer.Start();
+		flowsheet.Close();
+		timer.Dispose();
+		Assert.Null(answer);
+		Assert.False(flowsheet.IsDisposed);
+		Assert.Equal("Kept", WinflowsData.ProjectInfo.Rows[0]["ProjectName"]);
+		Close(main);
+	}
+
+	static System.Collections.Generic.IEnumerable<Button> Buttons(Control parent)
+	{
+		foreach (Control c in parent.Controls)
+		{
+			if (c is Button b) yield return b;
+			foreach (Button inner in Buttons(c)) yield return inner;
+		}
+	}
 }

@@ -563,7 +563,7 @@ namespace AppUI.Data
                 {
                     // With recycle the array itself runs at 50 % recovery, and the recycle makes
                     // up the rest of the target.
-                    WinflowsData.ROData.Rows.Find(ExpertArray)["Recovery"] = 0.5f;
+                    WinflowsData.ROData.Rows.Find(ExpertArray)["Recovery"] = 50;
                     WinflowsData.FlowSpecification.Rows[0]["Recovery1"] = 50;
                     UserRecovery = 0.5;
                 }
