@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AppUI;
@@ -104,7 +105,7 @@ public class FlowSheetFormTests
 		timer.Tick += (s, e) =>
 		{
 			foreach (Form dialog in Application.OpenForms)
-				foreach (Button button in Buttons(dialog))
+				foreach (Button button in dialog.Controls.OfType<Button>())
 					if (dialog.Visible && dialog.Modal && button.Text.Replace("&", "") == answer)
 					{
 						answer = answer == "Yes" ? "Cancel" : null;
@@ -119,14 +120,5 @@ public class FlowSheetFormTests
 		Assert.False(flowsheet.IsDisposed);
 		Assert.Equal("Kept", WinflowsData.ProjectInfo.Rows[0]["ProjectName"]);
 		Close(main);
-	}
-
-	static System.Collections.Generic.IEnumerable<Button> Buttons(Control parent)
-	{
-		foreach (Control c in parent.Controls)
-		{
-			if (c is Button b) yield return b;
-			foreach (Button inner in Buttons(c)) yield return inner;
-		}
 	}
 }
